@@ -1,0 +1,41 @@
+using System;
+
+namespace OPC_Milestone
+{
+    /// <summary>
+    /// Defines OPC connection settings.
+    /// </summary>
+    class OPC_Settings
+    {
+        public short intReconnectionFrequency = new Int16();
+        public short intStatusUpdate_ms = new Int16();
+        public short intNumberGatewayMaxConfigured = new Int16();
+        public short intNumberGatewayEntityMaxConfigured = new Int16();
+
+        /// <summary>
+        /// Defaults: 10000 reconnection frequency, 5000 ms status update, 1 gateway and 30 entities
+        /// per gateway.
+        /// </summary>
+        public OPC_Settings()
+        {
+            intReconnectionFrequency = Convert.ToInt16("10000");
+            intStatusUpdate_ms = Convert.ToInt16("5000");
+            intNumberGatewayMaxConfigured = Convert.ToInt16("1");
+            intNumberGatewayEntityMaxConfigured = Convert.ToInt16("30");
+        }
+
+        /// <summary>
+        /// Convert.ToInt16 throws FormatException on non-numeric text and OverflowException outside
+        /// -32768..32767. For example, "40000" ms fails. A null string becomes 0.
+        /// </summary>
+        public OPC_Settings(string _strReconnectionFrequency, string _strStatusUpdate_ms, string _strNumberGatewayMaxConfigured, string _strNumberGatewayEntityMaxConfigured)
+        {
+            intReconnectionFrequency = Convert.ToInt16(_strReconnectionFrequency);
+            intStatusUpdate_ms = Convert.ToInt16(_strStatusUpdate_ms);
+            intNumberGatewayMaxConfigured = Convert.ToInt16(_strNumberGatewayMaxConfigured);
+            intNumberGatewayEntityMaxConfigured = Convert.ToInt16(_strNumberGatewayEntityMaxConfigured);
+        }
+
+
+    }
+}
