@@ -349,7 +349,7 @@ namespace OPC_Milestone
                 case enumIconTrayState.stop: { newIcon = OPC_Server.Properties.Resources.OPCServerSTOP; newText = "BRADATO.OPC-Milestone-Enterprise Stopped"; break; }
                 case enumIconTrayState.closing: { newIcon = OPC_Server.Properties.Resources.OPCServerCLOSING; newText = "BRADATO.OPC-Milestone-Enterprise Closing..."; break; }
                 // This state reuses the closing icon. Only its tooltip text is different.
-                case enumIconTrayState.waitDisconnectionClient: { newIcon = OPC_Server.Properties.Resources.OPCServerCLOSING; newText = "BRADATO.OPC-Milestone-Enterprise Waiting Client Disconnection..."; break; }
+                case enumIconTrayState.waitDisconnectionClient: { newIcon = OPC_Server.Properties.Resources.OPCServerCLOSING; newText = "BRADATO.OPC-Milestone-Enterprise Waiting Client Disconnection"; break; }
                 default:{ newIcon = OPC_Server.Properties.Resources.OPCServer; newText = "BRADATO.OPC-Milestone-Enterprise"; break; }
             }
 

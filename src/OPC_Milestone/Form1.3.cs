@@ -4,20 +4,12 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using VideoOS.Platform;
-using VideoOS.Platform.UI;
 
-using S4S_OPC_Library;
-using OPC_Milestone.Enterprise;
-using VideoOS.Platform.Messaging;
 
 namespace OPC_Milestone
 {
     public partial class Form1 : Form
     {
-        LicenseState OPC_LicenseState = LicenseState.Nolicensed;
-        OPC_Interface OPCInterface = null;
-        private int[] selectedEntity = new Int32[2];
-
         /// <summary>
         /// Rebuilds the whole tree from OPCInterface and binds each created node to a listTags
         /// entry in walk order: five settings tags, then per gateway seven tags, then per entity
@@ -373,15 +365,14 @@ namespace OPC_Milestone
                             intTagNameIndex = 0;
 
                             boolExpand = GUI_treeView.Nodes[(1 + i)].IsExpanded;
-                            // This compares with 0 rather than with Disconnected, and chooses
-                            // images in the opposite order to the build code.
+                            // Same images as the build code: 4 while Disconnected (0), 5 otherwise.
                             if (OPCInterface.listGateway[i].intConnectionState == 0)
                             {
-                                GUI_treeView.Nodes[(1 + i)].ImageIndex = 5;
+                                GUI_treeView.Nodes[(1 + i)].ImageIndex = 4;
                             }
                             else
                             {
-                                GUI_treeView.Nodes[(1 + i)].ImageIndex = 4;
+                                GUI_treeView.Nodes[(1 + i)].ImageIndex = 5;
                             }
                             if (boolExpand)
                             {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WtOPCsvr_Library;
-using S4S_OPC_Library;
 
 namespace OPC_Milestone
 {
@@ -125,14 +124,14 @@ namespace OPC_Milestone
                 OPCInterface.listTags[index].indexEntity = -1;
 
                 tagOPC_Name = tagOPC_Prefix + "System_status_update_ms";
-                Int16 intValue_ms = OPCInterface.objSettings.intStatusUpdate_ms;
+                Int32 intValue_ms = OPCInterface.objSettings.intStatusUpdate_ms;
 
                 TagHandle[index] = WtOPCsvr_DLL.CreateTag(tagOPC_Name, intValue_ms, WtOPCsvr_DLL.OPC_QUALITY_GOOD, true);
                 index++;
             }
             else
             {
-                Int16 intValue_ms = OPCInterface.objSettings.intStatusUpdate_ms;
+                Int32 intValue_ms = OPCInterface.objSettings.intStatusUpdate_ms;
                 WtOPCsvr_DLL.UpdateTag(TagHandle[index], intValue_ms, WtOPCsvr_DLL.OPC_QUALITY_GOOD);
                 index++;
             }

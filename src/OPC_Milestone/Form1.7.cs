@@ -5,20 +5,9 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 
-using OPC_Milestone.Properties;
 using VideoOS.Platform;
-using VideoOS.Platform.Util;
-using VideoOS.Platform.Events;
 using VideoOS.Platform.SDK;
-using VideoOS.Platform.SDK.Proxy.Alarm;
 using VideoOS.Platform.SDK.Proxy.Central;
-using VideoOS.Platform.SDK.Proxy.Commands;
-using VideoOS.Platform.SDK.Proxy.ConfigurationItems;
-using VideoOS.Platform.SDK.Proxy.LogServer;
-using VideoOS.Platform.SDK.Proxy.Recorder;
-using VideoOS.Platform.Proxy.Alarm;
-using VideoOS.Platform.Proxy.ConfigApi;
-using VideoOS.Platform.UI;
 
 
 
@@ -56,10 +45,10 @@ namespace OPC_Milestone
             try
             {
                 GUI_Timer_Connection.Stop();
-                if ((Convert.ToInt16(NewValue) >= 5000) && (Convert.ToInt32(NewValue) <= 100000))
+                if ((Convert.ToInt32(NewValue) >= 5000) && (Convert.ToInt32(NewValue) <= 100000))
                 {
-                    OPC_LOG(enumImageLOG.Activity, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + (Convert.ToInt16(NewValue)) + "s.");
-                    OPCInterface.objSettings.intReconnectionFrequency = Convert.ToInt16(NewValue);
+                    OPC_LOG(enumImageLOG.Activity, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + (Convert.ToInt32(NewValue)) + "s.");
+                    OPCInterface.objSettings.intReconnectionFrequency = Convert.ToInt32(NewValue);
                     GUI_Timer_Connection.Interval = OPCInterface.objSettings.intReconnectionFrequency;
                 }
                 else
@@ -82,10 +71,10 @@ namespace OPC_Milestone
             try
             {
                 GUI_Timer_Status.Stop();
-                if ((Convert.ToInt16(NewValue) >= 500) && (Convert.ToInt32(NewValue) <= 100000))
+                if ((Convert.ToInt32(NewValue) >= 500) && (Convert.ToInt32(NewValue) <= 100000))
                 {
-                    OPC_LOG(enumImageLOG.Activity, "OPC Server",  "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + (Convert.ToInt16(NewValue)) + "s.");
-                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt16(NewValue);
+                    OPC_LOG(enumImageLOG.Activity, "OPC Server",  "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + (Convert.ToInt32(NewValue)) + "s.");
+                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt32(NewValue);
                     GUI_Timer_Status.Interval = OPCInterface.objSettings.intStatusUpdate_ms;
                 }
                 else
@@ -526,77 +515,77 @@ namespace OPC_Milestone
 
         #region S4S TCP Connection
 
-        public void S4S_Host_TCP_Server_Disconnect()
+        public void BRADATO_Host_TCP_Server_Disconnect()
         {
             try
             {
-                if (S4S_Host_TCP_Listener != null)
+                if (BRADATO_Host_TCP_Listener != null)
                 {
-                    S4S_Host_TCP_Listener.Stop();
-                    if (S4S_Host_TCP_listenThread != null && S4S_Host_TCP_listenThread.IsAlive)
+                    BRADATO_Host_TCP_Listener.Stop();
+                    if (BRADATO_Host_TCP_listenThread != null && BRADATO_Host_TCP_listenThread.IsAlive)
                     {
-                        S4S_Host_TCP_listenThread.Abort();
+                        BRADATO_Host_TCP_listenThread.Abort();
                     }
-                    if (S4S_Host_clientThread != null && S4S_Host_clientThread.IsAlive)
+                    if (BRADATO_Host_clientThread != null && BRADATO_Host_clientThread.IsAlive)
                     {
-                        S4S_Host_clientThread.Abort();
+                        BRADATO_Host_clientThread.Abort();
                     }
                 }
-                S4S_Host_isConnected = true;
+                BRADATO_Host_isConnected = false;
                 OPC_LOG(enumImageLOG.Attention, "OPC Server", "Stop Detector Server - Port:" + OPCInterface.objTCPDetector.intPort);
             }
             catch (Exception)
             {
-                S4S_Host_isConnected = false;
+                BRADATO_Host_isConnected = false;
                 OPC_LOG(enumImageLOG.Error, "OPC Server", "Failed Stoping Detector Server - Port:" + OPCInterface.objTCPDetector.intPort);
             }
         }
 
-        public void S4S_Host_TCP_Server()
+        public void BRADATO_Host_TCP_Server()
         {
             try
             {
-                if (S4S_Host_TCP_Listener != null)
+                if (BRADATO_Host_TCP_Listener != null)
                 {
-                    S4S_Host_TCP_Listener.Stop();
-                    if (S4S_Host_TCP_listenThread != null && S4S_Host_TCP_listenThread.IsAlive)
+                    BRADATO_Host_TCP_Listener.Stop();
+                    if (BRADATO_Host_TCP_listenThread != null && BRADATO_Host_TCP_listenThread.IsAlive)
                     {
-                        S4S_Host_TCP_listenThread.Abort();
+                        BRADATO_Host_TCP_listenThread.Abort();
                     }
-                    if (S4S_Host_clientThread != null && S4S_Host_clientThread.IsAlive)
+                    if (BRADATO_Host_clientThread != null && BRADATO_Host_clientThread.IsAlive)
                     {
-                        S4S_Host_clientThread.Abort();
+                        BRADATO_Host_clientThread.Abort();
                     }
                 }
-                S4S_Host_TCP_Listener = new TcpListener(IPAddress.Any, OPCInterface.objTCPDetector.intPort);
-                S4S_Host_TCP_listenThread = new Thread(new ThreadStart(S4S_Host_TCP_ListenForClients));
-                S4S_Host_TCP_listenThread.Start();
-                S4S_Host_isConnected = true;
+                BRADATO_Host_TCP_Listener = new TcpListener(IPAddress.Any, OPCInterface.objTCPDetector.intPort);
+                BRADATO_Host_TCP_listenThread = new Thread(new ThreadStart(BRADATO_Host_TCP_ListenForClients));
+                BRADATO_Host_TCP_listenThread.Start();
+                BRADATO_Host_isConnected = true;
                 OPC_LOG(enumImageLOG.Info, "OPC Server", "Start Detector Server - Port:" + OPCInterface.objTCPDetector.intPort);
             }
             catch (Exception)
             {
 
-                S4S_Host_isConnected = false;
+                BRADATO_Host_isConnected = false;
                 OPC_LOG(enumImageLOG.Error, "OPC Server", "Failed Starting Detector Server - Port:" + OPCInterface.objTCPDetector.intPort);
             }
         }
 
-        private void S4S_Host_TCP_ListenForClients()
+        private void BRADATO_Host_TCP_ListenForClients()
         {
             try
             {
-                if (S4S_Host_TCP_Listener != null)
+                if (BRADATO_Host_TCP_Listener != null)
                 {
-                    S4S_Host_TCP_Listener.Start();
+                    BRADATO_Host_TCP_Listener.Start();
                 }
-                S4S_Host_isConnected = true;
+                BRADATO_Host_isConnected = true;
                 while (true)
                 {
-                    TcpClient client = S4S_Host_TCP_Listener.AcceptTcpClient();
+                    TcpClient client = BRADATO_Host_TCP_Listener.AcceptTcpClient();
 
-                    S4S_Host_clientThread = new Thread(new ParameterizedThreadStart(S4S_Host_TCP_HandleClientComm));
-                    S4S_Host_clientThread.Start(client);
+                    BRADATO_Host_clientThread = new Thread(new ParameterizedThreadStart(BRADATO_Host_TCP_HandleClientComm));
+                    BRADATO_Host_clientThread.Start(client);
                 }
 
             }
@@ -606,11 +595,11 @@ namespace OPC_Milestone
             }
             catch (Exception)
             {
-                S4S_Host_isConnected = false;
+                BRADATO_Host_isConnected = false;
             }
         }
 
-        private void S4S_Host_TCP_HandleClientComm(object client)
+        private void BRADATO_Host_TCP_HandleClientComm(object client)
         {
             try
             {

@@ -8,13 +8,9 @@ using System.IO;
 using System.Net.Sockets;
 
 using WtOPCsvr_Library;
-using VideoOS.ImageServer.Dom;
 
 
 using Mil = VideoOS.Platform;
-using UIMil = VideoOS.Platform.UI;
-using VideoOS.Platform.Messaging;
-using VideoOS.ImageServer.Dom.Configuration;
 namespace OPC_Milestone
 {
     public partial class Form1 : Form
@@ -96,11 +92,12 @@ namespace OPC_Milestone
 
         #region Variabli OPC
         bool OPC_isSotopedUpdate;
-        public int Detector_ID = 0;
+        public int Detector_ID { get { return OPCInterface.objTCPDetector.intID; } } // the ID configured for the detector
 
         bool ResultBackGrond = false; // if true segnalibro sono su sfondo rosso
 
         int OPC_TagCount = 0; // numero totale TAG OPC nel MilestoneOPC.xml
+        int OPC_TagHandleCount = 0; // numero di TAG creati che si possono usare
         int OPC_numberTag = 0; // altro conteggio tag, da ricordare che sono duplicati per leggere e scrivere
         int OPC_numberTagUsed = 0; // numero tag in uso (metà di quelli loadata)
         /// <summary>

@@ -1,14 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using VideoOS.Platform.Client;
-using VideoOS.Platform.Admin;
-using VideoOS.Platform.Util;
 using VideoOS.Platform;
-using VideoOS.Platform.Messaging;
-using VideoOS.Platform.SDK.Proxy.Status2;
-using VideoOS.Platform.Background;
-using VideoOS.Platform.Live;
 using DateTime = System.DateTime;
 
 namespace OPC_Milestone

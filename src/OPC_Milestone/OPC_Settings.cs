@@ -7,8 +7,8 @@ namespace OPC_Milestone
     /// </summary>
     class OPC_Settings
     {
-        public short intReconnectionFrequency = new Int16();
-        public short intStatusUpdate_ms = new Int16();
+        public int intReconnectionFrequency = new Int32();
+        public int intStatusUpdate_ms = new Int32();
         public short intNumberGatewayMaxConfigured = new Int16();
         public short intNumberGatewayEntityMaxConfigured = new Int16();
 
@@ -25,13 +25,14 @@ namespace OPC_Milestone
         }
 
         /// <summary>
-        /// Convert.ToInt16 throws FormatException on non-numeric text and OverflowException outside
-        /// -32768..32767. For example, "40000" ms fails. A null string becomes 0.
+        /// Convert throws FormatException on non-numeric text and OverflowException outside the
+        /// field's range (Int32 for the two intervals, up to 100000 ms; Int16 for the counts). A null
+        /// string becomes 0.
         /// </summary>
         public OPC_Settings(string _strReconnectionFrequency, string _strStatusUpdate_ms, string _strNumberGatewayMaxConfigured, string _strNumberGatewayEntityMaxConfigured)
         {
-            intReconnectionFrequency = Convert.ToInt16(_strReconnectionFrequency);
-            intStatusUpdate_ms = Convert.ToInt16(_strStatusUpdate_ms);
+            intReconnectionFrequency = Convert.ToInt32(_strReconnectionFrequency);
+            intStatusUpdate_ms = Convert.ToInt32(_strStatusUpdate_ms);
             intNumberGatewayMaxConfigured = Convert.ToInt16(_strNumberGatewayMaxConfigured);
             intNumberGatewayEntityMaxConfigured = Convert.ToInt16(_strNumberGatewayEntityMaxConfigured);
         }

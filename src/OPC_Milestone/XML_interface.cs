@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.IO;
-using S4S.Library.Utility;
 
 using VideoOS.Platform;
 
@@ -123,8 +122,8 @@ namespace OPC_Milestone
         public OPC_TCPDetector(bool _isEnable, string _intID, string _intPort)
         {
             this.isEnable = _isEnable;
-            this.intID = Convert.ToInt16(_intID);
-            this.intPort = Convert.ToInt16(_intPort);
+            this.intID = Convert.ToInt32(_intID);
+            this.intPort = Convert.ToInt32(_intPort);
         }
     }
 
