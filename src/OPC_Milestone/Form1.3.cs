@@ -300,7 +300,7 @@ namespace OPC_Milestone
                     // rest of this method runs on the UI thread. It is only hidden again on
                     // success; after an exception it stays visible.
                     GUI_pictureBoxRefresh_TreeView.Visible = true;
-                    this.Invalidate(GUI_pictureBoxRefresh_TreeView.Region);
+                    this.Invalidate(GUI_pictureBoxRefresh_TreeView.Bounds); // its Region is null, which Mono refuses
                     GUI_pictureBoxRefresh_TreeView.Update();
 
                     bool boolExpand = false;

@@ -52,7 +52,7 @@ namespace OPC_Milestone.Tests
 
             Call("InitializeComponent");
             Set("LOGfileNAME", Path.Combine(Dir, "log.txt"));
-            Answer(DialogResult.OK, () => Call("ManagerLicense")); // the DEMO notice
+            Modal(() => Call("ManagerLicense"), Reply(DialogResult.OK)); // the DEMO notice
             // The constructor's branch behind WtOPCsvr_DLL.Deactivate30MinTimer.
             Form.OPC_LOG(enumImageLOG.Info, "WTOPCSvr", "Service started.");
             Call("OPC_Update_XMLdate_to_OPCdate", true);
@@ -96,20 +96,49 @@ namespace OPC_Milestone.Tests
             Call(timerHandler, Form, EventArgs.Empty);
         }
 
-        /// <summary>Runs an action; any modal dialog it opens (message boxes included) is answered with result.</summary>
-        public static void Answer(DialogResult result, Action action)
+        /// <summary>
+        /// Runs an action; each modal dialog it opens (message boxes included) is handed, in the order
+        /// they appear, to the next handler (the last one serves the rest), posted to the dialog's
+        /// own message loop.
+        /// </summary>
+        public static void Modal(Action action, params Action<Form>[] handlers)
         {
+            var seen = new System.Collections.Generic.List<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (f.Modal) f.DialogResult = result;
+                    if (!f.Modal || !f.Visible || seen.Contains(f)) continue;
+                    Action<Form> handler = handlers[Math.Min(seen.Count, handlers.Length - 1)];
+                    seen.Add(f);
+                    f.BeginInvoke(handler, f);
                 }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        public static Action<Form> Reply(DialogResult result)
+        {
+            return f => f.DialogResult = result;
+        }
+
+        /// <summary>Answers a file dialog with a full path, typed in its file name box.</summary>
+        public static Action<Form> Choose(string path)
+        {
+            return f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.Text == Path.GetFileName(path)).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            };
+        }
+
+        /// <summary>Calls a private handler of a dialog, as its button would.</summary>
+        public static void Press(Form dialog, string handler)
+        {
+            dialog.GetType().GetMethod(handler, All).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
         }
 
         /// <summary>Pumps the message loop until the condition holds (or 10 s pass).</summary>

@@ -21,7 +21,7 @@ namespace OPC_Milestone.Tests
                     Assert.Equal(5 + 1 * (7 + 30 * 6), h.OPC.listTags.Count);
                     Assert.True(h.Logged("OPC TAG(s) created successfully:(192 tags)"));
                     Assert.Equal(10000, Harness.Read("SETTINGS.ReconnectionFrequency_ms"));
-                    Assert.Equal(1, Harness.Read("GATEWAY1.ID"));
+                    Assert.Equal((short)1, Harness.Read("GATEWAY1.ID"));
                     Assert.Equal("Unknown", Harness.Read("GATEWAY1.ENTITY30.Name"));
                     TreeView tree = h.Get<TreeView>("GUI_treeView");
                     Assert.Equal(new[] { "SETTINGS", "GATEWAY1" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());

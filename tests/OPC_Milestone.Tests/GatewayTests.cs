@@ -1,0 +1,112 @@
+using System.Linq;
+using System.Windows.Forms;
+using WtOPCsvr_Library;
+using Xunit;
+
+namespace OPC_Milestone.Tests
+{
+    public class GatewayTests
+    {
+        internal const string CamA = "11111111-1111-1111-1111-111111111111;Cam A;Camera";
+        internal const string CamB = "22222222-2222-2222-2222-222222222222;Cam B;Camera";
+
+        internal static string Configure(string gateways, int maxGateways = 1, string detector = "Enable=\"false\" ID=\"0\" Port=\"11800\"", string settings = "ReconnectionFrequency_ms=\"10000\" System_status_update_ms=\"5000\"")
+        {
+            return "<?xml version=\"1.0\"?><Configurator>"
+                + "<OPC_PROTOCOL Delimiter=\".\" OPC_name=\"BRADATO.OPC-Milestone-Enterprise\" OPC_description=\"BRADATO OPC Server - Milestone Enterprise\" />"
+                + "<TCP_DETECTOR " + detector + " />"
+                + "<SETTINGS " + settings + " Maximum_number_Gateway=\"" + maxGateways + "\" Maximum_number_Entity_to_Gateway=\"4\" Level_Log_Detail=\"LOW\" />"
+                + gateways + "</Configurator>";
+        }
+
+        internal const string Plant = "<GATEWAY ID=\"1\" Description=\"Plant\" IP=\"http://127.0.0.1:8081/\" User=\"op\" Password=\"secret\" />";
+
+        /// <summary>GATEWAY1 connected to a stand-in gateway with two cameras.</summary>
+        internal static Harness Connected()
+        {
+            var h = new Harness(Configure(Plant));
+            h.Gateway("127.0.0.1", 8081, "op;secret", CamA + ";OK", CamB + ";OK");
+            h.ConnectionPass();
+            h.Tick("GUI_Timer_Status_Tick");
+            return h;
+        }
+
+        [Fact]
+        public void GatewayConnectsCamerasBecomeTagsAndMotionFollowsTheirStatus()
+        {
+            Sta.Run(() =>
+            {
+                using (var h = Connected())
+                {
+                    Assert.True(h.Logged("ConnectedGATEWAY [1]:  [Connected to Central Server http://127.0.0.1:8081/]"));
+                    Assert.Equal("Cam A", Harness.Read("GATEWAY1.CAMERA1.Name"));
+                    Assert.Equal("Cam B", Harness.Read("GATEWAY1.CAMERA2.Name"));
+                    Assert.Equal((short)1, Harness.Read("GATEWAY1.Connection"));
+                    Assert.Equal((short)enumEntityValueMotion.Stopped, Harness.Read("GATEWAY1.CAMERA1.MotionState"));
+                    TreeNode gateway = h.Get<TreeView>("GUI_treeView").Nodes[1];
+                    Assert.Contains("CAMERA2", gateway.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                    h.Gateway("127.0.0.1", 8081, "op;secret", CamA + ";ForwardLocked", CamB + ";OK");
+                    Assert.True(Harness.Pump(() => (short)Harness.Read("GATEWAY1.CAMERA1.MotionState") == (short)enumEntityValueMotion.Started));
+                    Assert.Equal((short)enumEntityValueState.StartMotionDetector, Harness.Read("GATEWAY1.CAMERA1.State"));
+                }
+            });
+        }
+
+        [Fact]
+        public void WrongPasswordLeavesTheGatewayDisconnected()
+        {
+            Sta.Run(() =>
+            {
+                using (var h = new Harness(Configure(Plant)))
+                {
+                    h.Gateway("127.0.0.1", 8081, "op;other", CamA + ";OK");
+                    h.ConnectionPass();
+                    Assert.True(h.Logged("GATEWAY[1]: PlantDisconnected"));
+                    Assert.Equal(enumGatewayValueConnection.Disconnected, h.OPC.listGateway[0].intConnectionState);
+                    Assert.DoesNotContain(h.OPC.listGateway[0].listEntity, e => e.isConfigured);
+                }
+            });
+        }
+
+        [Fact]
+        public void StatusUpdatePublishesBadQualityWhileDisconnectedAndGoodWhenConnected()
+        {
+            Sta.Run(() =>
+            {
+                using (var h = new Harness(Configure(Plant)))
+                {
+                    h.Tick("GUI_Timer_Status_Tick");
+                    Assert.Equal(WtOPCsvr_DLL.OPC_QUALITY_BAD, Harness.Quality("GATEWAY1.Description"));
+                    Assert.Equal(4, h.Get<TreeView>("GUI_treeView").Nodes[1].ImageIndex); // red
+
+                    h.Gateway("127.0.0.1", 8081, "op;secret", CamA + ";OK");
+                    h.ConnectionPass();
+                    Harness.Pump(() => h.OPC.listGateway[0].intConnectionState == enumGatewayValueConnection.Connected);
+                    h.Tick("GUI_Timer_Status_Tick");
+                    Assert.Equal(WtOPCsvr_DLL.OPC_QUALITY_GOOD, Harness.Quality("GATEWAY1.Description"));
+                    Assert.Equal("Plant", Harness.Read("GATEWAY1.Description"));
+                    Assert.Equal(5, h.Get<TreeView>("GUI_treeView").Nodes[1].ImageIndex); // green
+                }
+            });
+        }
+
+        [Fact]
+        public void ExampleGatewayIsNotConfiguredAndOnlyTheFirstIsTriedAnyway()
+        {
+            Sta.Run(() =>
+            {
+                string example = "<GATEWAY ID=\"2\" Description=\"EXAMPLE\" IP=\"http://127.0.0.1:8082/\" User=\"op\" Password=\"secret\" />";
+                using (var h = new Harness(Configure(Plant + example, 2)))
+                {
+                    Assert.True(h.OPC.listGateway[0].boolIsConfiguredFromXML);
+                    Assert.False(h.OPC.listGateway[1].boolIsConfiguredFromXML);
+                    h.Gateway("127.0.0.1", 8082, "op;secret", CamA + ";OK");
+                    h.ConnectionPass();
+                    Assert.False(h.Logged("GATEWAY [2]"));
+                    Assert.Equal(enumGatewayValueConnection.Disconnected, h.OPC.listGateway[1].intConnectionState);
+                }
+            });
+        }
+    }
+}
