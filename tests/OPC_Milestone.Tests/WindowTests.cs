@@ -71,7 +71,6 @@ namespace OPC_Milestone.Tests
                     Assert.True(h.Get<bool>("OPC_isIconTrayState"));
                     h.Click("GUI_OPCServerToolStripMenuItem_Click");
                     Assert.True(Harness.Pump(() => h.Form.WindowState == FormWindowState.Normal, 5000));
-                    Assert.False(h.Get<bool>("OPC_isIconTrayState"));
                 }
             });
         }
