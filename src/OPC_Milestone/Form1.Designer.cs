@@ -337,7 +337,7 @@ namespace OPC_Milestone
             this.GUI_panel_OPC_tool.TabIndex = 2;
             this.GUI_label1.Location = new System.Drawing.Point(4, 4);
             this.GUI_label1.Name = "GUI_label1";
-            this.GUI_label1.Size = new System.Drawing.Size(200, 16);
+            this.GUI_label1.Size = new System.Drawing.Size(100, 16);
             this.GUI_label1.Text = "OPC Server";
             this.GUI_Button_Start.Location = new System.Drawing.Point(4, 26);
             this.GUI_Button_Start.Name = "GUI_Button_Start";
