@@ -121,14 +121,12 @@ namespace WtOPCsvr_Library
         {
             lock (sync)
             {
-                foreach (Tag tag in tags.Values)
+                Tag tag;
+                if (tags.TryGetValue(Find(name), out tag))
                 {
-                    if (tag.Name == name)
-                    {
-                        value = tag.Value;
-                        quality = tag.Quality;
-                        return true;
-                    }
+                    value = tag.Value;
+                    quality = tag.Quality;
+                    return true;
                 }
             }
             value = null;
@@ -142,18 +140,26 @@ namespace WtOPCsvr_Library
         /// </summary>
         public static bool ClientWrite(string name, object value)
         {
-            uint handle = 0;
+            uint handle;
             lock (sync)
             {
-                foreach (KeyValuePair<uint, Tag> tag in tags)
-                {
-                    if (tag.Value.Name == name && tag.Value.Writable) handle = tag.Key;
-                }
+                handle = Find(name);
+                if (handle == 0 || !tags[handle].Writable) return false;
             }
-            if (handle == 0 || writeCallback == null) return false;
+            if (writeCallback == null) return false;
             uint resultCode = 0;
             writeCallback(handle, ref value, ref resultCode);
             return resultCode == 0;
+        }
+
+        /// <summary>The handle of the tag with this name, 0 when there is none.</summary>
+        static uint Find(string name)
+        {
+            foreach (KeyValuePair<uint, Tag> tag in tags)
+            {
+                if (tag.Value.Name == name) return tag.Key;
+            }
+            return 0;
         }
     }
 }

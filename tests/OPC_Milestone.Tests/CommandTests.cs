@@ -77,16 +77,16 @@ namespace OPC_Milestone.Tests
             {
                 using (var h = new Harness())
                 {
-                    h.Click("GUI_Button_Pause_Click");
+                    h.Raise("GUI_Button_Pause_Click");
                     Assert.True(h.Get<bool>("OPC_isSotopedUpdate"));
                     Assert.True(h.Get<Button>("GUI_Button_Start").Visible);
                     Assert.False(h.Get<ToolStripMenuItem>("GUI_stopToolStripMenuItem").Visible);
-                    h.Click("GUI_startToolStripMenuItem_Click");
+                    h.Raise("GUI_startToolStripMenuItem_Click");
                     Assert.False(h.Get<bool>("OPC_isSotopedUpdate"));
                     Assert.True(h.Get<Button>("GUI_Button_Pause").Visible);
-                    h.Click("GUI_stopServerToolStripMenuItem_Click");
+                    h.Raise("GUI_stopServerToolStripMenuItem_Click");
                     Assert.True(h.Get<bool>("OPC_isSotopedUpdate"));
-                    h.Click("GUI_Button_Start_Click");
+                    h.Raise("GUI_Button_Start_Click");
                     Assert.False(h.Get<bool>("OPC_isSotopedUpdate"));
                 }
             });
@@ -99,11 +99,11 @@ namespace OPC_Milestone.Tests
             {
                 using (var h = new Harness())
                 {
-                    h.Click("GUI_registerToolStripMenuItem_Click");
+                    h.Raise("GUI_registerToolStripMenuItem_Click");
                     Assert.True(h.Logged("Registration: BRADATO.OPC-Milestone-Enterprise"));
-                    h.Click("GUI_unRegisterToolStripMenuItem_Click");
+                    h.Raise("GUI_unRegisterToolStripMenuItem_Click");
                     Assert.True(h.Logged("Delete registration: BRADATO.OPC-Milestone-Enterprise"));
-                    h.Click("GUI_unRegisterToolStripMenuItem_Click");
+                    h.Raise("GUI_unRegisterToolStripMenuItem_Click");
                     Assert.True(h.Logged("Un-Registration OPC.BRADATO.OPC-Milestone-Enterprise"));
                 }
             });

@@ -17,7 +17,7 @@ namespace OPC_Milestone.Tests
                     string other = Path.Combine(h.Dir, "Other.xml");
                     File.WriteAllText(other, GatewayTests.Configure(GatewayTests.Plant, 2));
                     h.Get<OpenFileDialog>("GUI_openFileDialog1").FileName = "Other.xml";
-                    Harness.Modal(() => h.Click("GUI_updateConfigurationToolStripMenuItem_Click"),
+                    Harness.Modal(() => h.Raise("GUI_updateConfigurationToolStripMenuItem_Click"),
                         Harness.Choose(other), Harness.Reply(DialogResult.Yes));
                     Assert.Equal(other, h.XML.strPathXMLFile);
                     Assert.Equal(2, h.OPC.objSettings.intNumberGatewayMaxConfigured);
@@ -38,7 +38,7 @@ namespace OPC_Milestone.Tests
                     h.OPC.objSettings.intReconnectionFrequency = 60000;
                     string export = Path.Combine(h.Dir, "Export.xml");
                     h.Get<SaveFileDialog>("GUI_saveFileDialog1").FileName = "Export.xml";
-                    Harness.Modal(() => h.Click("GUI_exportConfigurationToolStripMenuItem_Click"), Harness.Choose(export));
+                    Harness.Modal(() => h.Raise("GUI_exportConfigurationToolStripMenuItem_Click"), Harness.Choose(export));
                     Assert.True(h.Logged("Export XML Configuration File Completed."));
 
                     var back = new XML_Interface { strPathXMLFile = export };
@@ -121,7 +121,7 @@ namespace OPC_Milestone.Tests
                     Assert.Equal("line 149", h.LogEvents().Last());
                     Assert.DoesNotContain("line 149", File.ReadAllText(h.Get<string>("LOGfileNAME")));
 
-                    Harness.Modal(() => h.Click("GUI_button_empty_LOG_Click"), Harness.Reply(DialogResult.Yes));
+                    Harness.Modal(() => h.Raise("GUI_button_empty_LOG_Click"), Harness.Reply(DialogResult.Yes));
                     Assert.Empty(h.LogEvents());
                 }
             });

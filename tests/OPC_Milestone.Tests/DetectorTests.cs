@@ -72,7 +72,7 @@ namespace OPC_Milestone.Tests
                 int port = FreePort();
                 using (var h = new Harness())
                 {
-                    Harness.Modal(() => h.Click("GUI_SystemConfigurationToolStripMenuItem_Click"), f =>
+                    Harness.Modal(() => h.Raise("GUI_SystemConfigurationToolStripMenuItem_Click"), f =>
                     {
                         var dialog = (SystemConfiguration)f;
                         Assert.True(dialog.GUI_pictureBox_Status_Disonnection_Host_Server.Visible);
@@ -88,7 +88,7 @@ namespace OPC_Milestone.Tests
                         Assert.Equal("-1;1;7*ID", Ask(client.GetStream(), "-ID"));
 
                     bool shownRunning = false;
-                    Harness.Modal(() => h.Click("GUI_configurationSystemToolStripMenuItem_Click"), f =>
+                    Harness.Modal(() => h.Raise("GUI_configurationSystemToolStripMenuItem_Click"), f =>
                     {
                         var dialog = (SystemConfiguration)f;
                         shownRunning = dialog.GUI_pictureBox_Status_Connection_Host_Server.Visible;

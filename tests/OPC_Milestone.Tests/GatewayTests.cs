@@ -27,7 +27,7 @@ namespace OPC_Milestone.Tests
             var h = new Harness(Configure(Plant));
             h.Gateway("127.0.0.1", 8081, "op;secret", CamA + ";OK", CamB + ";OK");
             h.ConnectionPass();
-            h.Tick("GUI_Timer_Status_Tick");
+            h.Raise("GUI_Timer_Status_Tick");
             return h;
         }
 
@@ -76,14 +76,14 @@ namespace OPC_Milestone.Tests
             {
                 using (var h = new Harness(Configure(Plant)))
                 {
-                    h.Tick("GUI_Timer_Status_Tick");
+                    h.Raise("GUI_Timer_Status_Tick");
                     Assert.Equal(WtOPCsvr_DLL.OPC_QUALITY_BAD, Harness.Quality("GATEWAY1.Description"));
                     Assert.Equal(4, h.Get<TreeView>("GUI_treeView").Nodes[1].ImageIndex); // red
 
                     h.Gateway("127.0.0.1", 8081, "op;secret", CamA + ";OK");
                     h.ConnectionPass();
                     Harness.Pump(() => h.OPC.listGateway[0].intConnectionState == enumGatewayValueConnection.Connected);
-                    h.Tick("GUI_Timer_Status_Tick");
+                    h.Raise("GUI_Timer_Status_Tick");
                     Assert.Equal(WtOPCsvr_DLL.OPC_QUALITY_GOOD, Harness.Quality("GATEWAY1.Description"));
                     Assert.Equal("Plant", Harness.Read("GATEWAY1.Description"));
                     Assert.Equal(5, h.Get<TreeView>("GUI_treeView").Nodes[1].ImageIndex); // green

@@ -69,9 +69,7 @@ namespace OPC_Milestone.Tests
 
         public T Get<T>(string name)
         {
-            FieldInfo f = typeof(Form1).GetField(name, All);
-            if (f != null) return (T)f.GetValue(Form);
-            return (T)typeof(Form1).GetProperty(name, All).GetValue(Form, null);
+            return (T)typeof(Form1).GetField(name, All).GetValue(Form);
         }
 
         public void Set(string name, object value)
@@ -86,14 +84,9 @@ namespace OPC_Milestone.Tests
         }
 
         /// <summary>Runs a control's or timer's event handler as the designer wires it.</summary>
-        public void Click(string handler)
+        public void Raise(string handler)
         {
             Call(handler, Form, EventArgs.Empty);
-        }
-
-        public void Tick(string timerHandler)
-        {
-            Call(timerHandler, Form, EventArgs.Empty);
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace OPC_Milestone.Tests
                 using (var h = new Harness())
                 {
                     string name = null, licence = null, guids = null;
-                    Harness.Modal(() => h.Click("GUI_informationAboutOPCMilestoneToolStripMenuItem_Click"),
+                    Harness.Modal(() => h.Raise("GUI_informationAboutOPCMilestoneToolStripMenuItem_Click"),
                         about =>
                         {
                             name = ((About)about).OPC_GUI_textBox_NAME.Text;
@@ -50,11 +50,11 @@ namespace OPC_Milestone.Tests
             {
                 using (var h = new Harness())
                 {
-                    Harness.Modal(() => h.Tick("GUI_Timer_DEMO_Version_Tick"), Harness.Reply(DialogResult.OK));
+                    Harness.Modal(() => h.Raise("GUI_Timer_DEMO_Version_Tick"), Harness.Reply(DialogResult.OK));
                     Assert.Equal(LicenseState.DEMOversionExpired, h.State);
                     Assert.True(h.Get<bool>("OPC_isSotopedUpdate"), "stopped");
                     Assert.True(h.Form.IsDisposed, "closed");
-                    h.Click("GUI_OPCServerToolStripMenuItem_Click"); // refused once expired
+                    h.Raise("GUI_OPCServerToolStripMenuItem_Click"); // refused once expired
                 }
             });
         }
@@ -69,7 +69,7 @@ namespace OPC_Milestone.Tests
                     h.Form.WindowState = FormWindowState.Minimized; // needs a window manager (README)
                     Assert.True(Harness.Pump(() => !h.Form.ShowInTaskbar, 5000));
                     Assert.True(h.Get<bool>("OPC_isIconTrayState"));
-                    h.Click("GUI_OPCServerToolStripMenuItem_Click");
+                    h.Raise("GUI_OPCServerToolStripMenuItem_Click");
                     Assert.True(Harness.Pump(() => h.Form.WindowState == FormWindowState.Normal, 5000));
                 }
             });
@@ -83,7 +83,7 @@ namespace OPC_Milestone.Tests
                 using (var h = new Harness(GatewayTests.Configure(GatewayTests.Plant, 1, "Enable=\"true\" ID=\"5\" Port=\"11801\"")))
                 {
                     WtOPCsvr_DLL.ClientConnect();
-                    h.Click("OPC_closeToolStripMenuItem_Click");
+                    h.Raise("OPC_closeToolStripMenuItem_Click");
                     Assert.True(h.Form.IsDisposed);
                     object value; short quality;
                     Assert.False(WtOPCsvr_DLL.ClientRead("SETTINGS.ReconnectionFrequency_ms", out value, out quality));
