@@ -53,6 +53,7 @@ namespace OPC_Milestone
                     }
                     countWhile = 0;
                     GUI_Timer_GUI.Stop();
+                    GUI_Timer_Status.Stop();
 
                     // get data from XML
                     XMLInterface.loadXML();
@@ -72,6 +73,9 @@ namespace OPC_Milestone
                                     // Declining leaves the running configuration as it was and
                                     // still reports success, although the XML has already been
                                     // loaded into XMLInterface.
+                                    GUI_Timer_GUI.Start();
+                                    GUI_Timer_Connection.Start();
+                                    GUI_Timer_Status.Start();
                                     return true;
                                 }
                                 else

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using WtOPCsvr_Library;
 using Xunit;
 
 namespace OPC_Milestone.Tests
@@ -14,11 +15,22 @@ namespace OPC_Milestone.Tests
             {
                 using (var h = new Harness())
                 {
+                    Assert.True(WtOPCsvr_DLL.ClientWrite("SETTINGS.System_status_update_ms", 500));
+                    int tags = h.OPC.listTags.Count;
                     string other = Path.Combine(h.Dir, "Other.xml");
                     File.WriteAllText(other, GatewayTests.Configure(GatewayTests.Plant, 2));
                     h.Get<OpenFileDialog>("GUI_openFileDialog1").FileName = "Other.xml";
                     Harness.Modal(() => h.Raise("GUI_updateConfigurationToolStripMenuItem_Click"),
-                        Harness.Choose(other), Harness.Reply(DialogResult.Yes));
+                        Harness.Choose(other), Harness.Reply(DialogResult.No));
+                    Assert.Equal(tags, h.OPC.listTags.Count); // declined: the timers run on
+                    Assert.True(h.Get<Timer>("GUI_Timer_Status").Enabled && h.Get<Timer>("GUI_Timer_Connection").Enabled);
+
+                    // a second gateway in the file: a status tick while the question is open would read it against the old tags
+                    File.WriteAllText(other, GatewayTests.Configure(GatewayTests.Plant + "<GATEWAY ID=\"2\" Description=\"EXAMPLE\" />", 2));
+                    h.Get<OpenFileDialog>("GUI_openFileDialog1").FileName = "Other.xml";
+                    Harness.Modal(() => h.Raise("GUI_updateConfigurationToolStripMenuItem_Click"),
+                        Harness.Choose(other), f => { Harness.Pump(() => false, 1500); f.DialogResult = DialogResult.Yes; });
+                    Assert.True(h.Logged("Update XML data - Completed. XML path:<" + other));
                     Assert.Equal(other, h.XML.strPathXMLFile);
                     Assert.Equal(2, h.OPC.objSettings.intNumberGatewayMaxConfigured);
                     Assert.Equal(5 + 2 * (7 + 4 * 6), h.OPC.listTags.Count);
