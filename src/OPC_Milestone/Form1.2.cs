@@ -281,6 +281,8 @@ namespace OPC_Milestone
 
         private void Form1_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when ShowInTaskbar recreates the window; .NET raises it once.
+            if (OPC_FirstAccess == false) { return; }
             // These three rows have fixed positions in the grid. Code that fills in their values
             // relies on this row order.
             GUI_dataGridViewStatistics.Rows.Add("Number of Tags", "");

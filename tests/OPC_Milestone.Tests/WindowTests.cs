@@ -66,6 +66,10 @@ namespace OPC_Milestone.Tests
             {
                 using (var h = new Harness())
                 {
+                    int tags = h.OPC.listTags.Count;
+                    h.Form.ShowInTaskbar = true; // as Form1_Resize does; Mono recreates the window and raises Load again
+                    Assert.Equal(tags, h.OPC.listTags.Count);
+                    Assert.Equal(3, h.Get<DataGridView>("GUI_dataGridViewStatistics").Rows.Count);
                     h.Form.WindowState = FormWindowState.Minimized; // needs a window manager (README)
                     Assert.True(Harness.Pump(() => !h.Form.ShowInTaskbar, 5000));
                     Assert.True(h.Get<bool>("OPC_isIconTrayState"));
