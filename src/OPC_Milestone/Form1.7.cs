@@ -679,6 +679,10 @@ namespace OPC_Milestone
                                         {
                                             this.BeginInvoke(new MethodInvoker(OPC_Update_XMLdate_to_OPCdateWithControl));
                                         }
+                                        else
+                                        {
+                                            break; // nothing was dispatched, so there is nothing to wait for
+                                        }
                                         m_Semaphore.WaitOne();
                                         m_Semaphore.Reset();
                                         if (ResultBackGrond)
@@ -691,8 +695,18 @@ namespace OPC_Milestone
                                         }
                                         break;
                                     case "SET_PATH":
-                                        XMLInterface.strPathXMLFile = TOKEN[3];
-                                        RESPONSE = TCP_DTC_MakerCommand_Level3("1;1;" + Detector_ID, "SET_PATH", "ACK");
+                                        // Only a file inside the folder of the configuration in use is taken; a bare name is looked up there.
+                                        string folderXML = System.IO.Path.GetFullPath(System.IO.Path.GetDirectoryName(XMLInterface.strPathXMLFile)) + System.IO.Path.DirectorySeparatorChar;
+                                        string pathXML = System.IO.Path.GetFullPath(System.IO.Path.Combine(folderXML, TOKEN[3]));
+                                        if (pathXML.StartsWith(folderXML, StringComparison.OrdinalIgnoreCase))
+                                        {
+                                            XMLInterface.strPathXMLFile = pathXML;
+                                            RESPONSE = TCP_DTC_MakerCommand_Level3("1;1;" + Detector_ID, "SET_PATH", "ACK");
+                                        }
+                                        else
+                                        {
+                                            RESPONSE = TCP_DTC_MakerCommand_Level3("1;1;" + Detector_ID, "SET_PATH", "NACK");
+                                        }
                                         break;
                                 }
                             }
@@ -702,10 +716,11 @@ namespace OPC_Milestone
                     clientStream.Write(bufferOut, 0, bufferOut.Length);
                     clientStream.Flush();
                 }
-
+                tcpClient.Close();
             }
             catch (Exception)
             {
+                ((TcpClient)client).Close();
             }
         }
 

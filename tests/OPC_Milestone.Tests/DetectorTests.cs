@@ -57,9 +57,12 @@ namespace OPC_Milestone.Tests
                     Assert.Equal("-1;1;5*GET_HOST_NAME#" + Dns.GetHostName(), Ask(s, "-1;1;5*GET_HOST_NAME"));
                     Assert.Null(Ask(s, "-1;1;9*HELP", 500));
                     Assert.Equal("-1;1;5*UPDATE_XML#ACK", Ask(s, "-1;1;5*UPDATE_XML#0"));
-                    string other = Path.Combine(Path.GetTempPath(), "opcother.xml");
-                    Assert.Equal("-1;1;5*SET_PATH#ACK", Ask(s, "-1;1;5*SET_PATH#" + other));
-                    Assert.Equal(other, h.XML.strPathXMLFile);
+                    Assert.Null(Ask(s, "-1;1;5*UPDATE_XML#2", 500));
+                    Assert.Equal("-1;1;5*ID", Ask(s, "-ID")); // the client is still served
+                    Assert.Equal("-1;1;5*SET_PATH#ACK", Ask(s, "-1;1;5*SET_PATH#Other.xml"));
+                    Assert.Equal(Path.Combine(h.Dir, "Other.xml"), h.XML.strPathXMLFile);
+                    Assert.Equal("-1;1;5*SET_PATH#NACK", Ask(s, "-1;1;5*SET_PATH#" + Path.Combine(Path.GetTempPath(), "opcother.xml")));
+                    Assert.Equal(Path.Combine(h.Dir, "Other.xml"), h.XML.strPathXMLFile);
                 }
             });
         }
