@@ -198,8 +198,8 @@ namespace OPC_Milestone
                             else
                             {
                                 if (OPCInterface.listGateway[h].objCentral == null ||
-                                OPCInterface.listGateway[h].objCentral.ConnectionState != VideoOS.Platform.SDK.Config.ConnectStates.Connecting ||
-                                OPCInterface.listGateway[h].objCentral.ConnectionState != VideoOS.Platform.SDK.Config.ConnectStates.Connected)
+                                (OPCInterface.listGateway[h].objCentral.ConnectionState != VideoOS.Platform.SDK.Config.ConnectStates.Connecting &&
+                                OPCInterface.listGateway[h].objCentral.ConnectionState != VideoOS.Platform.SDK.Config.ConnectStates.Connected))
                                 {
                                     MILESTONE_Disconnected(OPCInterface.listGateway[h]);
 

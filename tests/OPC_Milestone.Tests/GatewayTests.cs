@@ -1,5 +1,8 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using VideoOS.Platform.SDK.Config;
+using VideoOS.Platform.SDK.Proxy.Central;
 using WtOPCsvr_Library;
 using Xunit;
 
@@ -45,6 +48,12 @@ namespace OPC_Milestone.Tests
                     Assert.Equal((short)enumEntityValueMotion.Stopped, Harness.Read("GATEWAY1.CAMERA1.MotionState"));
                     TreeNode gateway = h.Get<TreeView>("GUI_treeView").Nodes[1];
                     Assert.Contains("CAMERA2", gateway.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                    var central = h.OPC.listGateway[0].objCentral; // still connecting: the next pass leaves it to finish
+                    typeof(Central).GetProperty("ConnectionState").SetValue(central, ConnectStates.Connecting);
+                    h.ConnectionPass();
+                    Assert.Same(central, h.OPC.listGateway[0].objCentral);
+                    typeof(Central).GetProperty("ConnectionState").SetValue(central, ConnectStates.Connected);
 
                     h.Gateway("127.0.0.1", 8081, "op;secret", CamA + ";ForwardLocked", CamB + ";OK");
                     Assert.True(Harness.Pump(() => (short)Harness.Read("GATEWAY1.CAMERA1.MotionState") == (short)enumEntityValueMotion.Started));
