@@ -572,9 +572,15 @@ namespace OPC_Milestone
                 }
                 #endregion
             } // Try
-            catch (Exception)
+            catch (Exception e)
             {
                 xmlReader.Close();
+                // A file that does not parse is left as it is, with what was read before the
+                // error; only a file that cannot be read is written again.
+                if (e is XmlException)
+                {
+                    return;
+                }
                 this.saveXML();
                 this.loadXML();
                 return;

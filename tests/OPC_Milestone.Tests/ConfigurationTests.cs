@@ -105,11 +105,11 @@ namespace OPC_Milestone.Tests
             // fewer than 11 settings were read: the file is written again, complete
             Assert.Contains("OPC_name=", File.ReadAllText(xml.strPathXMLFile));
 
-            File.WriteAllText(xml.strPathXMLFile, "<Configurator><SETTINGS");
-            xml.loadXML(); // a broken file is written again with the values held, and an example gateway
-            Assert.Equal("100000", xml.objSettings.strReconnectionFrequency);
-            Assert.Equal("EXAMPLE", xml.listGateway.Single().strDescription);
-            Assert.Contains("Description=\"EXAMPLE\"", File.ReadAllText(xml.strPathXMLFile));
+            string broken = "<Configurator><GATEWAY ID=\"1\" Description=\"A\" /><GATEWAY ID=\"2\" Description=\"B\" <GATEWAY ID=\"3\" Description=\"C\" />";
+            File.WriteAllText(xml.strPathXMLFile, broken);
+            xml.loadXML(); // a file that does not parse keeps what was read and is not written
+            Assert.Equal("A", xml.listGateway.Single().strDescription);
+            Assert.Equal(broken, File.ReadAllText(xml.strPathXMLFile));
             Directory.Delete(dir, true);
         }
 
