@@ -725,8 +725,7 @@ namespace OPC_Milestone
         {
             try
             {
-                OPC_Update_XMLdate_to_OPCdate(false);
-                ResultBackGrond = true;
+                ResultBackGrond = OPC_Update_XMLdate_to_OPCdate(false);
             }
             catch (Exception)
             {
@@ -744,8 +743,7 @@ namespace OPC_Milestone
         {
             try
             {
-                OPC_Update_XMLdate_to_OPCdate(true);
-                ResultBackGrond = true;
+                ResultBackGrond = OPC_Update_XMLdate_to_OPCdate(true);
             }
             catch (Exception)
             {

@@ -200,6 +200,8 @@ namespace OPC_Milestone
                                             isConfigChanged = false;
                                         }
 
+                                        // The old connection is closed, so the next pass logs in with the new details.
+                                        MILESTONE_Disconnected(OPCInterface.listGateway[count]);
                                         OPCInterface.listGateway[count].UpdateInit(isConfigChanged, XMLInterface.listGateway[count].strID, XMLInterface.listGateway[count].strDescription, XMLInterface.listGateway[count].strIP, XMLInterface.listGateway[count].strUserName, XMLInterface.listGateway[count].strPassword);
                                         // Entities are appended after UpdateInit, so the list ends
                                         // with lengthStaticSubTag entries only if UpdateInit
@@ -217,23 +219,41 @@ namespace OPC_Milestone
                                 }
                                 else
                                 {
-                                    // newStateToConfigured becomes true only when the XML entry
-                                    // turns into "EXAMPLE" while the live one was not; every other
-                                    // case sets false.
-                                    bool newStateToConfigured = false;
+                                    // The gateway keeps its configured state; it turns false when
+                                    // the XML entry becomes "EXAMPLE", and true when it stops being one.
+                                    bool newStateToConfigured = OPCInterface.listGateway[count].boolIsConfiguredFromXML;
                                     if (XMLInterface.listGateway[count].strDescription == "EXAMPLE" && OPCInterface.listGateway[count].strDescription != "EXAMPLE")
                                     {
-                                        newStateToConfigured = true;
+                                        newStateToConfigured = false;
                                     }
                                     else if (XMLInterface.listGateway[count].strDescription != "EXAMPLE" && OPCInterface.listGateway[count].strDescription == "EXAMPLE")
                                     {
-                                        newStateToConfigured = false;
+                                        newStateToConfigured = true;
                                     }
                                     OPCInterface.listGateway[count].intID = Convert.ToInt16(XMLInterface.listGateway[count].strID);
                                     OPCInterface.listGateway[count].boolIsConfiguredFromXML = newStateToConfigured;
                                     OPCInterface.listGateway[count].strDescription = XMLInterface.listGateway[count].strDescription;
+                                    // A larger entity maximum gives the kept gateway its new slots.
+                                    while (OPCInterface.listGateway[count].listEntity.Count < lengthStaticSubTag)
+                                    {
+                                        OPCInterface.listGateway[count].listEntity.Add(new OPC_Entity());
+                                    }
 
                                     OPCInterface.listGateway[count].dateLastUpdate = DateTime.Now;
+                                }
+                            }
+
+                            // A configured gateway that the file no longer lists becomes an empty slot again.
+                            for (int count = XMLInterface.listGateway.Count; count < OPCInterface.listGateway.Count; count++)
+                            {
+                                if (OPCInterface.listGateway[count].boolIsConfiguredFromXML)
+                                {
+                                    MILESTONE_Disconnected(OPCInterface.listGateway[count]);
+                                    OPCInterface.listGateway[count] = new OPC_Gateway();
+                                    for (int countSubTag = 0; countSubTag < lengthStaticSubTag; countSubTag++)
+                                    {
+                                        OPCInterface.listGateway[count].listEntity.Add(new OPC_Entity());
+                                    }
                                 }
                             }
                         }
@@ -392,8 +412,6 @@ namespace OPC_Milestone
                                 GUI_label_PathConfiguration.Text = pathXML;
                             }
                             GUI_toolTip1.SetToolTip(GUI_label_PathConfiguration, pathXML);
-                            // All three timers restart only on success; after an exception they
-                            // stay stopped.
                             GUI_Timer_GUI.Start();
                             GUI_Timer_Connection.Start();
                             GUI_Timer_Status.Start();
@@ -401,9 +419,12 @@ namespace OPC_Milestone
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    OPC_LOG(enumImageLOG.Error, "OPC Server", "Update XML data - Failed. XML path:<" + XMLInterface.strPathXMLFile + ">");
+                    OPC_LOG(enumImageLOG.Error, "OPC Server", "Update XML data - Failed. XML path:<" + XMLInterface.strPathXMLFile + ">. " + ex.Message);
+                    GUI_Timer_GUI.Start();
+                    GUI_Timer_Connection.Start();
+                    GUI_Timer_Status.Start();
                     returnValue = false;
                 }
             }

@@ -229,19 +229,18 @@ namespace OPC_Milestone
             // Calculate number of 'gateway' & 'entity' circle process.
             int loopProcessGateway;
 
-            if (_isCreation)
+            if (_isCreation || _isAllTagUpdate)
             {
                 loopProcessGateway = maxGatewayToUpdate;
             }
             else
             {
-                // The number of gateways actually processed on update comes from the XML model,
-                // capped by its configured maximum. maxGatewayToUpdate is computed above, but only
-                // the creation branch uses it.
-                if (XMLInterface.listGateway.Count <= Convert.ToInt16(XMLInterface.objSettings.strNumberGatewayMaxConfigured))
+                // A normal update processes the gateways of the XML model, capped by
+                // maxGatewayToUpdate, so it never runs past the tags that were created.
+                if (XMLInterface.listGateway.Count <= maxGatewayToUpdate)
                     loopProcessGateway = XMLInterface.listGateway.Count;
                 else
-                    loopProcessGateway = Convert.ToInt16(XMLInterface.objSettings.strNumberGatewayMaxConfigured);
+                    loopProcessGateway = maxGatewayToUpdate;
             }
 
             // GATEWAY
@@ -553,7 +552,9 @@ namespace OPC_Milestone
                     }
 
                     // Create DEVICE PREFIX.
-                    if (_isCreation)
+                    if (_isCreation && !isExistGateway)
+                        tagDevicePrefix = tagOPC_Prefix + "ENTITY" + (indexGatewayEntity + 1) + OPC_Delimiter;
+                    else if (_isCreation)
                     {
                         // Device prefixes are built from the entity's own ID, not its slot. Two
                         // entities with the same type and ID therefore produce the same tag name.

@@ -18,24 +18,36 @@ namespace OPC_Milestone.Tests
                     Assert.True(WtOPCsvr_DLL.ClientWrite("SETTINGS.System_status_update_ms", 500));
                     int tags = h.OPC.listTags.Count;
                     string other = Path.Combine(h.Dir, "Other.xml");
-                    File.WriteAllText(other, GatewayTests.Configure(GatewayTests.Plant, 2));
+                    // a second gateway: a status tick while the question is open, or after a No, reads it against the old tags
+                    string two = GatewayTests.Configure(GatewayTests.Plant + "<GATEWAY ID=\"2\" Description=\"EXAMPLE\" />", 2);
+                    File.WriteAllText(other, two);
                     h.Get<OpenFileDialog>("GUI_openFileDialog1").FileName = "Other.xml";
                     Harness.Modal(() => h.Raise("GUI_updateConfigurationToolStripMenuItem_Click"),
                         Harness.Choose(other), Harness.Reply(DialogResult.No));
                     Assert.Equal(tags, h.OPC.listTags.Count); // declined: the timers run on
                     Assert.True(h.Get<Timer>("GUI_Timer_Status").Enabled && h.Get<Timer>("GUI_Timer_Connection").Enabled);
+                    h.Raise("GUI_Timer_Status_Tick");
 
-                    // a second gateway in the file: a status tick while the question is open would read it against the old tags
-                    File.WriteAllText(other, GatewayTests.Configure(GatewayTests.Plant + "<GATEWAY ID=\"2\" Description=\"EXAMPLE\" />", 2));
+                    // and a fifth entity slot
+                    File.WriteAllText(other, two.Replace("Maximum_number_Entity_to_Gateway=\"4\"", "Maximum_number_Entity_to_Gateway=\"5\""));
                     h.Get<OpenFileDialog>("GUI_openFileDialog1").FileName = "Other.xml";
                     Harness.Modal(() => h.Raise("GUI_updateConfigurationToolStripMenuItem_Click"),
                         Harness.Choose(other), f => { Harness.Pump(() => false, 1500); f.DialogResult = DialogResult.Yes; });
                     Assert.True(h.Logged("Update XML data - Completed. XML path:<" + other));
                     Assert.Equal(other, h.XML.strPathXMLFile);
                     Assert.Equal(2, h.OPC.objSettings.intNumberGatewayMaxConfigured);
-                    Assert.Equal(5 + 2 * (7 + 4 * 6), h.OPC.listTags.Count);
+                    Assert.Equal(5 + 2 * (7 + 5 * 6), h.OPC.listTags.Count);
                     Assert.Equal(false, Harness.Read("GATEWAY2.Configured"));
+                    h.Raise("GUI_Timer_Status_Tick");
                     Assert.Equal(3, h.Get<TreeView>("GUI_treeView").Nodes.Count);
+
+                    // GATEWAY1 unchanged; the file no longer lists the empty GATEWAY2, which keeps 5 entities against a new maximum of 6
+                    File.WriteAllText(other, GatewayTests.Configure(GatewayTests.Plant, 2).Replace("Maximum_number_Entity_to_Gateway=\"4\"", "Maximum_number_Entity_to_Gateway=\"6\""));
+                    Harness.Modal(() => h.Raise("GUI_Button_StatusUpdate_Click"), Harness.Reply(DialogResult.Yes));
+                    Assert.Equal(5 + 2 * (7 + 6 * 6), h.OPC.listTags.Count);
+                    Assert.Equal((short)enumEntityValueType.Unknown, Harness.Read("GATEWAY2.ENTITY6.Type"));
+                    Assert.Equal(true, Harness.Read("GATEWAY1.Configured"));
+                    h.Raise("GUI_Timer_Status_Tick");
                 }
             });
         }

@@ -63,6 +63,32 @@ namespace OPC_Milestone.Tests
         }
 
         [Fact]
+        public void ReloadReconnectsAChangedGatewayAndDropsARemovedOne()
+        {
+            Sta.Run(() =>
+            {
+                string yard = "<GATEWAY ID=\"2\" Description=\"Yard\" IP=\"http://127.0.0.1:8082/\" User=\"op\" Password=\"secret\" />";
+                using (var h = new Harness(Configure(Plant + yard, 2)))
+                {
+                    h.Gateway("127.0.0.1", 8081, "op;secret", CamA + ";OK");
+                    h.Gateway("127.0.0.1", 8082, "op;secret", CamB + ";OK");
+                    h.Gateway("127.0.0.1", 8083, "op;secret", CamB + ";OK");
+                    h.ConnectionPass();
+                    Assert.True(h.Logged("ConnectedGATEWAY [2]"));
+
+                    File.WriteAllText(h.XmlPath, Configure(Plant.Replace("8081", "8083"), 2));
+                    Harness.Modal(() => h.Raise("GUI_Button_StatusUpdate_Click"), Harness.Reply(DialogResult.Yes));
+                    h.Raise("GUI_Timer_Status_Tick");
+                    Assert.Equal(false, Harness.Read("GATEWAY2.Configured"));
+                    h.ConnectionPass();
+                    Assert.True(h.Logged("ConnectedGATEWAY [1]:  [Connected to Central Server http://127.0.0.1:8083/]"));
+                    Assert.Equal(enumGatewayValueConnection.Disconnected, h.OPC.listGateway[1].intConnectionState);
+                    Assert.Equal("Cam B", Harness.Read("GATEWAY1.CAMERA1.Name"));
+                }
+            });
+        }
+
+        [Fact]
         public void WrongPasswordLeavesTheGatewayDisconnected()
         {
             Sta.Run(() =>
