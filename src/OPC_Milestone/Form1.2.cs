@@ -104,7 +104,7 @@ namespace OPC_Milestone
         /// Called by the OPC library when a client writes a tag. The handle is matched against
         /// TagHandle for each configured tag. Once one tag has handled the write (or failed),
         /// isAddressTag stops the scan on the next loop pass. A handle that matches no tag returns
-        /// without logging anything, and ResultCode is never changed here.
+        /// without logging anything; ResultCode is set only when the write fails with an exception.
         /// </summary>
         public void MyWriteCallback(uint hItem, ref object Value, ref uint ResultCode)
         {
@@ -204,6 +204,7 @@ namespace OPC_Milestone
                 catch (Exception ex)
                 {
                     OPC_LOG(enumImageLOG.Error, "OPC Server", "GATEWAY[" + (OPCInterface.listTags[i].indexGateway + 1) + "]: " + "COMMAND: no valid");
+                    ResultCode = 0x80004005; // E_FAIL: the client is told that the write was not done
                     isAddressTag = true;
                 }
             }
