@@ -15,14 +15,14 @@ namespace OPC_Milestone.Tests
                 using (var h = new Harness())
                 {
                     h.Get<TreeView>("GUI_treeView").Nodes[0].Expand();
-                    Assert.True(WtOPCsvr_DLL.ClientWrite("SETTINGS.ReconnectionFrequency_ms", 20000));
+                    Assert.True(WtOPCsvr_DLL.ClientWrite("SETTINGS.ReconnectionFrequency_ms", 60000));
                     Assert.True(WtOPCsvr_DLL.ClientWrite("SETTINGS.System_status_update_ms", 40000));
-                    Assert.Equal(20000, h.OPC.objSettings.intReconnectionFrequency);
-                    Assert.Equal(20000, h.Get<Timer>("GUI_Timer_Connection").Interval);
-                    Assert.Equal(20000, Harness.Read("SETTINGS.ReconnectionFrequency_ms"));
+                    Assert.Equal(60000, h.OPC.objSettings.intReconnectionFrequency);
+                    Assert.Equal(60000, h.Get<Timer>("GUI_Timer_Connection").Interval);
+                    Assert.Equal(60000, Harness.Read("SETTINGS.ReconnectionFrequency_ms"));
                     Assert.Equal(40000, h.Get<Timer>("GUI_Timer_Status").Interval);
                     Assert.Equal(40000, Harness.Read("SETTINGS.System_status_update_ms"));
-                    Assert.Equal("ReconnectionFrequency_ms: <20000>", h.Get<TreeView>("GUI_treeView").Nodes[0].Nodes[0].Text);
+                    Assert.Equal("ReconnectionFrequency_ms: <60000>", h.Get<TreeView>("GUI_treeView").Nodes[0].Nodes[0].Text);
                 }
             });
         }
