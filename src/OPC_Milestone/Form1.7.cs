@@ -716,9 +716,12 @@ namespace OPC_Milestone
                     clientStream.Write(bufferOut, 0, bufferOut.Length);
                     clientStream.Flush();
                 }
-                tcpClient.Close();
+
             }
             catch (Exception)
+            {
+            }
+            finally
             {
                 ((TcpClient)client).Close();
             }
