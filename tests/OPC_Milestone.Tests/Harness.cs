@@ -33,7 +33,7 @@ namespace OPC_Milestone.Tests
 
             Form = (Form1)FormatterServices.GetUninitializedObject(typeof(Form1));
             typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(Form, null);
-            // The field initialisers of Form1.2.cs.
+            // The field initialisers of Form1.Window.cs.
             Set("GUID_BRADATO_OPC_MILESTONE", new Guid("45414541-4143-4230-2D39-4539382D3438"));
             Set("OPC_LicenseState", LicenseState.none);
             Set("OPC_FirstAccess", true);
