@@ -14,7 +14,7 @@ namespace OPC_Milestone
         /// withControl false skips the confirmation prompt, so a size change is applied without
         /// asking.
         /// </summary>
-        private bool OPC_Update_XMLdate_to_OPCdate(bool withControl = true)
+        private bool OPC_Update_XMLdata_to_OPCdata(bool withControl = true)
         {
             bool returnValue = true;
             bool isChangedStaticTagRequest = false;
@@ -439,7 +439,7 @@ namespace OPC_Milestone
         {
             if (isStateLicense())
             {
-                OPC_Update_XMLdate_to_OPCdate();
+                OPC_Update_XMLdata_to_OPCdata();
                 OPC_TreeView_Update();
             }
         }
@@ -456,7 +456,7 @@ namespace OPC_Milestone
                     // The path is set before loading, so a failed load leaves XMLInterface
                     // pointing at the new file.
                     XMLInterface.strPathXMLFile = FilePathNew;
-                    OPC_Update_XMLdate_to_OPCdate(true);
+                    OPC_Update_XMLdata_to_OPCdata(true);
                 }
             }
         }

@@ -38,7 +38,7 @@ namespace OPC_Milestone
 
         #endregion
 
-        #region OPC Ccommand Interface
+        #region OPC Command Interface
 
         public void OPC_CommandChangeReconnectionFrequency(int NewValue)
         {
@@ -673,11 +673,11 @@ namespace OPC_Milestone
                                     case "UPDATE_XML":
                                         if (TOKEN[3] == "0" || TOKEN[3] == "false")
                                         {
-                                            this.BeginInvoke(new MethodInvoker(OPC_Update_XMLdate_to_OPCdateWithOutControl));
+                                            this.BeginInvoke(new MethodInvoker(OPC_Update_XMLdata_to_OPCdataWithOutControl));
                                         }
                                         else if (TOKEN[3] == "1" || TOKEN[3] == "true")
                                         {
-                                            this.BeginInvoke(new MethodInvoker(OPC_Update_XMLdate_to_OPCdateWithControl));
+                                            this.BeginInvoke(new MethodInvoker(OPC_Update_XMLdata_to_OPCdataWithControl));
                                         }
                                         else
                                         {
@@ -685,7 +685,7 @@ namespace OPC_Milestone
                                         }
                                         m_Semaphore.WaitOne();
                                         m_Semaphore.Reset();
-                                        if (ResultBackGrond)
+                                        if (ResultBackgroundUpdate)
                                         {
                                             RESPONSE = TCP_DTC_MakerCommand_Level3("1;1;" + Detector_ID, "UPDATE_XML", "ACK");
                                         }

@@ -161,7 +161,7 @@ namespace OPC_Milestone
                 }
 
                 //refresh OPC data 
-                if (OPC_isSotopedUpdate == false)//if is no client application works with xml file
+                if (OPC_isStoppedUpdate == false)//if is no client application works with xml file
                 {
                     // A new poll starts only when the previous thread has finished. While
                     // connectionThread is still null, before initialization, nothing starts here.
@@ -194,7 +194,7 @@ namespace OPC_Milestone
                 }
 
                 //refresh OPC data 
-                if (OPC_isSotopedUpdate == false)//if is no client application works with xml file
+                if (OPC_isStoppedUpdate == false)//if is no client application works with xml file
                 {
                     //refresh license
                     ManagerLicense();
@@ -231,7 +231,7 @@ namespace OPC_Milestone
                 }
 
                 //update server settings
-                if (OPC_isSotopedUpdate == false)//if is no client application works with xml file
+                if (OPC_isStoppedUpdate == false)//if is no client application works with xml file
                 {
                     if (OPC_isIconTrayState == false)
                     {
@@ -568,7 +568,7 @@ namespace OPC_Milestone
             if (isStateLicense())
             {
                 GUI_setIconTrayState(enumIconTrayState.play);
-                OPC_isSotopedUpdate = false;
+                OPC_isStoppedUpdate = false;
                 GUI_Button_Start.Visible = false;
                 GUI_Button_Pause.Visible = true;
                 GUI_startServerToolStripMenuItem.Visible = false;
@@ -586,7 +586,7 @@ namespace OPC_Milestone
         {
             GUI_setIconTrayState(enumIconTrayState.stop);
             // This flag gates the connection, status and uptime work in the timer handlers.
-            OPC_isSotopedUpdate = true;
+            OPC_isStoppedUpdate = true;
             GUI_Button_Start.Visible = true;
             GUI_Button_Pause.Visible = false;
             GUI_startServerToolStripMenuItem.Visible = true;
@@ -721,35 +721,35 @@ namespace OPC_Milestone
         /// <summary>
         ///     OPC Update XML data to OPC DATA without control
         /// </summary>
-        public void OPC_Update_XMLdate_to_OPCdateWithOutControl()
+        public void OPC_Update_XMLdata_to_OPCdataWithOutControl()
         {
             try
             {
-                ResultBackGrond = OPC_Update_XMLdate_to_OPCdate(false);
+                ResultBackgroundUpdate = OPC_Update_XMLdata_to_OPCdata(false);
             }
             catch (Exception)
             {
-                ResultBackGrond = false;
+                ResultBackgroundUpdate = false;
             }
             // The semaphore is set whether or not the update threw, so the waiting thread never
-            // blocks; the outcome is in ResultBackGrond.
+            // blocks; the outcome is in ResultBackgroundUpdate.
             m_Semaphore.Set();
         }
 
         /// <summary>
         ///     OPC Update XML data to OPC DATA with control
         /// </summary>
-        public void OPC_Update_XMLdate_to_OPCdateWithControl()
+        public void OPC_Update_XMLdata_to_OPCdataWithControl()
         {
             try
             {
-                ResultBackGrond = OPC_Update_XMLdate_to_OPCdate(true);
+                ResultBackgroundUpdate = OPC_Update_XMLdata_to_OPCdata(true);
             }
             catch (Exception)
             {
-                ResultBackGrond = false;
+                ResultBackgroundUpdate = false;
             }
-            // As above: always signal, and report success or failure through ResultBackGrond.
+            // As above: always signal, and report success or failure through ResultBackgroundUpdate.
             m_Semaphore.Set();
         }
 

@@ -458,32 +458,32 @@ namespace OPC_Milestone
                     OPCInterface.listTags[index].indexEntity = -1;
 
                     tagOPC_Name = tagOPC_Prefix + "Connection";
-                    Int16 strLastConnectionState;
+                    Int16 intLastConnectionState;
                     if (isExistGateway)
-                        strLastConnectionState = Convert.ToInt16(OPCInterface.listGateway[indexGateway].intConnectionState);
+                        intLastConnectionState = Convert.ToInt16(OPCInterface.listGateway[indexGateway].intConnectionState);
                     else
-                        strLastConnectionState = Convert.ToInt16(enumGatewayValueConnection.Disconnected);
+                        intLastConnectionState = Convert.ToInt16(enumGatewayValueConnection.Disconnected);
 
-                    TagHandle[index] = WtOPCsvr_DLL.CreateTag(tagOPC_Name, strLastConnectionState, WtOPCsvr_DLL.OPC_QUALITY_BAD, false);
+                    TagHandle[index] = WtOPCsvr_DLL.CreateTag(tagOPC_Name, intLastConnectionState, WtOPCsvr_DLL.OPC_QUALITY_BAD, false);
                     index++;
                 }
                 else
                 {
-                    Int16 strLastConnectionState;
+                    Int16 intLastConnectionState;
                     if (isExistGateway)
-                        strLastConnectionState = Convert.ToInt16(OPCInterface.listGateway[indexGateway].intConnectionState);
+                        intLastConnectionState = Convert.ToInt16(OPCInterface.listGateway[indexGateway].intConnectionState);
                     else
-                        strLastConnectionState = Convert.ToInt16(enumGatewayValueConnection.Disconnected);
+                        intLastConnectionState = Convert.ToInt16(enumGatewayValueConnection.Disconnected);
 
                     if (isExistGateway)
                     {
                         if (OPCInterface.listGateway[indexGateway].intConnectionState == enumGatewayValueConnection.Connected)
-                            WtOPCsvr_DLL.UpdateTag(TagHandle[index], strLastConnectionState, WtOPCsvr_DLL.OPC_QUALITY_GOOD);
+                            WtOPCsvr_DLL.UpdateTag(TagHandle[index], intLastConnectionState, WtOPCsvr_DLL.OPC_QUALITY_GOOD);
                         else
-                            WtOPCsvr_DLL.UpdateTag(TagHandle[index], strLastConnectionState, WtOPCsvr_DLL.OPC_QUALITY_BAD);
+                            WtOPCsvr_DLL.UpdateTag(TagHandle[index], intLastConnectionState, WtOPCsvr_DLL.OPC_QUALITY_BAD);
                     }
                     else
-                        WtOPCsvr_DLL.UpdateTag(TagHandle[index], strLastConnectionState, WtOPCsvr_DLL.OPC_QUALITY_BAD);
+                        WtOPCsvr_DLL.UpdateTag(TagHandle[index], intLastConnectionState, WtOPCsvr_DLL.OPC_QUALITY_BAD);
 
                     index++;
                 }

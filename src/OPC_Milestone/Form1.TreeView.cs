@@ -269,7 +269,7 @@ namespace OPC_Milestone
 
                     OPC_LOG(enumImageLOG.Info, "OPC Server", "OPC GUI - Tree View created successfully");
                 }
-                catch (Exception strMsg)
+                catch (Exception ex)
                 {
                     OPC_LOG(enumImageLOG.Error, "OPC Server", "OPC GUI - Tree View no created");
                 }
@@ -584,7 +584,7 @@ namespace OPC_Milestone
                     } // for i
                     GUI_pictureBoxRefresh_TreeView.Visible = false;
                 }
-                catch (Exception strMsg)
+                catch (Exception ex)
                 {
                     OPC_LOG(enumImageLOG.Error, "OPC Server", "OPC GUI - Tree View no updated");
                 }
@@ -648,7 +648,7 @@ namespace OPC_Milestone
                     }
                 }
             }
-            catch (Exception strMsg)
+            catch (Exception ex)
             {
             }
         }

@@ -74,7 +74,7 @@ namespace OPC_Milestone
                     OPC_LOG(enumImageLOG.Info, "WTOPCSvr", "Service started.");
                     // The XML configuration is pushed into the OPC tags before the load path is
                     // logged.
-                    OPC_Update_XMLdate_to_OPCdate(true);
+                    OPC_Update_XMLdata_to_OPCdata(true);
                     OPC_LOG(enumImageLOG.Info, "OPC Server", "Loading XML Configuration: <" + XMLInterface.strPathXMLFile + ">");
                 }
                 else 

@@ -91,10 +91,10 @@ namespace OPC_Milestone
         // [Gateway] -->
 
         #region Variabli OPC
-        bool OPC_isSotopedUpdate;
+        bool OPC_isStoppedUpdate;
         public int Detector_ID { get { return OPCInterface.objTCPDetector.intID; } } // the ID configured for the detector
 
-        bool ResultBackGrond = false; // if true segnalibro sono su sfondo rosso
+        bool ResultBackgroundUpdate = false; // outcome of the last update the detector asked for; true when it succeeded
 
         int OPC_TagCount = 0; // numero totale TAG OPC nel MilestoneOPC.xml
         int OPC_TagHandleCount = 0; // numero di TAG creati che si possono usare

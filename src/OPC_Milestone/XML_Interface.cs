@@ -272,7 +272,7 @@ namespace OPC_Milestone
         public void loadXML()
         {
             this.listGateway.Clear(); // Reset groups list.
-            bool enablaUpLoadXMLfile = false;
+            bool enableUpLoadXMLfile = false;
 
             XmlReader xmlReader;
             try
@@ -587,14 +587,14 @@ namespace OPC_Milestone
             }
             if (confRead < 11)
             {
-                enablaUpLoadXMLfile = true;
+                enableUpLoadXMLfile = true;
             }
 
             xmlReader.Close();
-            if (enablaUpLoadXMLfile)
+            if (enableUpLoadXMLfile)
             {
                 saveXML();
-                enablaUpLoadXMLfile = false;
+                enableUpLoadXMLfile = false;
             }
             dateXMLUploaded = DateTime.Now;
         }

@@ -78,16 +78,16 @@ namespace OPC_Milestone.Tests
                 using (var h = new Harness())
                 {
                     h.Raise("GUI_Button_Pause_Click");
-                    Assert.True(h.Get<bool>("OPC_isSotopedUpdate"));
+                    Assert.True(h.Get<bool>("OPC_isStoppedUpdate"));
                     Assert.True(h.Get<Button>("GUI_Button_Start").Visible);
                     Assert.False(h.Get<ToolStripMenuItem>("GUI_stopToolStripMenuItem").Visible);
                     h.Raise("GUI_startToolStripMenuItem_Click");
-                    Assert.False(h.Get<bool>("OPC_isSotopedUpdate"));
+                    Assert.False(h.Get<bool>("OPC_isStoppedUpdate"));
                     Assert.True(h.Get<Button>("GUI_Button_Pause").Visible);
                     h.Raise("GUI_stopServerToolStripMenuItem_Click");
-                    Assert.True(h.Get<bool>("OPC_isSotopedUpdate"));
+                    Assert.True(h.Get<bool>("OPC_isStoppedUpdate"));
                     h.Raise("GUI_Button_Start_Click");
-                    Assert.False(h.Get<bool>("OPC_isSotopedUpdate"));
+                    Assert.False(h.Get<bool>("OPC_isStoppedUpdate"));
                 }
             });
         }

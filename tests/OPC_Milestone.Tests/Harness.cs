@@ -55,7 +55,7 @@ namespace OPC_Milestone.Tests
             Modal(() => Call("ManagerLicense"), Reply(DialogResult.OK)); // the DEMO notice
             // The constructor's branch behind WtOPCsvr_DLL.Deactivate30MinTimer.
             Form.OPC_LOG(enumImageLOG.Info, "WTOPCSvr", "Service started.");
-            Call("OPC_Update_XMLdate_to_OPCdate", true);
+            Call("OPC_Update_XMLdata_to_OPCdata", true);
             Set("WriteCallback", new WtOPCsvr_DLL.WriteNotificationDelegate(Form.MyWriteCallback));
             Form.Show(); // Form1_Load: OPC_Initialization
             Pump(() => !ConnectionThreadAlive);

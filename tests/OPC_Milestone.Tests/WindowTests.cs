@@ -52,7 +52,7 @@ namespace OPC_Milestone.Tests
                 {
                     Harness.Modal(() => h.Raise("GUI_Timer_DEMO_Version_Tick"), Harness.Reply(DialogResult.OK));
                     Assert.Equal(LicenseState.DEMOversionExpired, h.State);
-                    Assert.True(h.Get<bool>("OPC_isSotopedUpdate"), "stopped");
+                    Assert.True(h.Get<bool>("OPC_isStoppedUpdate"), "stopped");
                     Assert.True(h.Form.IsDisposed, "closed");
                     h.Raise("GUI_OPCServerToolStripMenuItem_Click"); // refused once expired
                 }
