@@ -45,7 +45,7 @@ namespace OPC_Milestone
             try
             {
                 GUI_Timer_Connection.Stop();
-                if ((Convert.ToInt32(NewValue) >= 5000) && (Convert.ToInt32(NewValue) <= 100000))
+                if ((Convert.ToInt32(NewValue) >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS) && (Convert.ToInt32(NewValue) <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS))
                 {
                     OPC_LOG(enumImageLOG.Activity, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + (Convert.ToInt32(NewValue)) + "s.");
                     OPCInterface.objSettings.intReconnectionFrequency = Convert.ToInt32(NewValue);
@@ -53,12 +53,12 @@ namespace OPC_Milestone
                 }
                 else
                 {
-                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + "5000" + " to " + 100000.ToString() + "].");
+                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS + " to " + Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS + "].");
                 }
             }
             catch (Exception)
             {
-                OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + "5000" + " to " + 100000.ToString() + "].");
+                OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS + " to " + Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS + "].");
             }
             GUI_Timer_Connection.Start();
 
@@ -71,7 +71,7 @@ namespace OPC_Milestone
             try
             {
                 GUI_Timer_Status.Stop();
-                if ((Convert.ToInt32(NewValue) >= 500) && (Convert.ToInt32(NewValue) <= 100000))
+                if ((Convert.ToInt32(NewValue) >= Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE) && (Convert.ToInt32(NewValue) <= Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE))
                 {
                     OPC_LOG(enumImageLOG.Activity, "OPC Server",  "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + (Convert.ToInt32(NewValue)) + "s.");
                     OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt32(NewValue);
@@ -79,12 +79,12 @@ namespace OPC_Milestone
                 }
                 else
                 {
-                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + "500" + " to " + 100000.ToString() + "].");
+                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE + " to " + Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE + "].");
                 }
             }
             catch (Exception)
             {
-                OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + "500" + " to " + 100000.ToString() + "].");
+                OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE + " to " + Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE + "].");
             }
             GUI_Timer_Status.Start();
             OPC_Tags_Update(true);

@@ -30,7 +30,7 @@ namespace OPC_Milestone
                             enumEntityValueType type = OPCInterface.listGateway[OPCInterface.listTags[i].indexGateway].listEntity[OPCInterface.listTags[i].indexEntity].intType;
                             if (type == enumEntityValueType.Camera)
                             {
-                                if ((OPCInterface.listGateway[OPCInterface.listTags[i].indexGateway].listEntity[OPCInterface.listTags[i].indexEntity].intConnected == 0))
+                                if ((OPCInterface.listGateway[OPCInterface.listTags[i].indexGateway].listEntity[OPCInterface.listTags[i].indexEntity].intConnected == enumEntityValueConnection.Disconnected))
                                 {
                                     //not connected
                                     GUI_contextMenuStrip_Item.Items[0].Visible = true;
@@ -60,7 +60,7 @@ namespace OPC_Milestone
                                 //for not a camera type 
 
                                 //not connected
-                                if ((OPCInterface.listGateway[OPCInterface.listTags[i].indexGateway].listEntity[OPCInterface.listTags[i].indexEntity].intConnected == 0))
+                                if ((OPCInterface.listGateway[OPCInterface.listTags[i].indexGateway].listEntity[OPCInterface.listTags[i].indexEntity].intConnected == enumEntityValueConnection.Disconnected))
                                 {
                                     GUI_contextMenuStrip_Item.Items[1].Visible = false;
                                 }
@@ -87,8 +87,8 @@ namespace OPC_Milestone
 
                     m_FormChangeValue.GUI_dataGridView_Property.Rows.Clear();
                     // The row columns are name, minimum, maximum, old value and new value.
-                    m_FormChangeValue.GUI_dataGridView_Property.Rows.Add("ReconnectionFrequency_ms", 5000, 100000, m_FormChangeValue.m_Old_ReconnectionAttempts, m_FormChangeValue.m_New_ReconnectionAttempts);
-                    m_FormChangeValue.GUI_dataGridView_Property.Rows.Add("System_status_update_ms", 500, 100000, m_FormChangeValue.m_Old_SystemUpdate, m_FormChangeValue.m_New_SystemUpdate);
+                    m_FormChangeValue.GUI_dataGridView_Property.Rows.Add("ReconnectionFrequency_ms", Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS, Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS, m_FormChangeValue.m_Old_ReconnectionAttempts, m_FormChangeValue.m_New_ReconnectionAttempts);
+                    m_FormChangeValue.GUI_dataGridView_Property.Rows.Add("System_status_update_ms", Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE, Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE, m_FormChangeValue.m_Old_SystemUpdate, m_FormChangeValue.m_New_SystemUpdate);
 
                     if (m_FormChangeValue.ShowDialog() == DialogResult.OK)
                     {
@@ -250,7 +250,7 @@ namespace OPC_Milestone
                     // While updates are stopped, the start time keeps moving to now, so uptime
                     // counts from the last resume.
                     OPC_StartTime = DateTime.Now;
-                    GUI_dataGridViewStatistics.Rows[1].Cells[1].Value = NowDate.Year + "/" + NowDate.Month + "/" + NowDate.Day + " (" + NowDate.Hour + ":" + NowDate.Minute + ":" + NowDate.Second + ")";
+                    GUI_dataGridViewStatistics.Rows[(Int32)enumGuiStatistics.startTIME].Cells[1].Value = NowDate.Year + "/" + NowDate.Month + "/" + NowDate.Day + " (" + NowDate.Hour + ":" + NowDate.Minute + ":" + NowDate.Second + ")";
                 }
 
                 lockTimerGUI = false;//release timer

@@ -31,9 +31,9 @@ namespace OPC_Milestone
 
             if (_isCreation)
             {
-                int i_num_tag_settings = 5;                   // 5 SETTINGs TAG.
-                int i_num_tag_gateway = 7;                    // 7 TAG per GATEWAY.
-                int i_num_tag_entity = 6;                     // 6 TAG per ENTITY.
+                int i_num_tag_settings = Config._NUM_TAGs_SETTINGS;                   // 5 SETTINGs TAG.
+                int i_num_tag_gateway = Config._NUM_TAGs_GATEWAY;                    // 7 TAG per GATEWAY.
+                int i_num_tag_entity = Config._NUM_TAGs_ENTITY;                     // 6 TAG per ENTITY.
 
                 // Tag handles are positional: every tag is addressed only by its slot in TagHandle
                 // and listTags, so this count must match the blocks below exactly. With 2 gateways

@@ -46,40 +46,40 @@ namespace OPC_Milestone
                     treeNode_Level0 = new TreeNode();
                     treeNode_Level0.Text = "SETTINGS";
                     GUI_treeView.Nodes.Add(treeNode_Level0);
-                    treeNode_Level0.ImageIndex = 3;
+                    treeNode_Level0.ImageIndex = Config._ICON_SETTINGS;
 
                     // ReconnectionFrequency
                     OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                     OPCInterface.listTags[intTagIndex].treeNode.Text = "ReconnectionFrequency_ms <" + OPCInterface.objSettings.intReconnectionFrequency.ToString() + ">";
-                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 2;
+                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_WRITE;
                     treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                     intTagIndex++;
 
                     // StatusUpdate
                     OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                     OPCInterface.listTags[intTagIndex].treeNode.Text = "System_status_update_ms <" + OPCInterface.objSettings.intStatusUpdate_ms.ToString() + ">";
-                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 2;
+                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_WRITE;
                     treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                     intTagIndex++;
 
                     // Number of gateways
                     OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                     OPCInterface.listTags[intTagIndex].treeNode.Text = "Maximum_number_Gateway <" + OPCInterface.objSettings.intNumberGatewayMaxConfigured.ToString() + ">";
-                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                     treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                     intTagIndex++;
 
                     // Number of entities for gateway
                     OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                     OPCInterface.listTags[intTagIndex].treeNode.Text = "Maximum_number_Entity_to_Gateway <" + OPCInterface.objSettings.intNumberGatewayEntityMaxConfigured.ToString() + ">";
-                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                     treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                     intTagIndex++;
 
                     // Date XML UPLOAD
                     OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                     OPCInterface.listTags[intTagIndex].treeNode.Text = "Date_XML_Upload <" + OPCInterface.dateXMLUploaded.ToString() + ">";
-                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                    OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                     treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                     intTagIndex++;
 
@@ -92,49 +92,49 @@ namespace OPC_Milestone
                         treeNode_Level0 = new TreeNode();
                         treeNode_Level0.Text = "GATEWAY" + (i + 1).ToString();
                         GUI_treeView.Nodes.Add(treeNode_Level0);
-                        // Only Disconnected gets image 4; every other connection state shows image
-                        // 5.
+                        // Only Disconnected gets the red image; every other connection state shows
+                        // the green one.
                         if(OPCInterface.listGateway[i].intConnectionState == enumGatewayValueConnection.Disconnected)
                         {
-                            treeNode_Level0.ImageIndex = 4;
+                            treeNode_Level0.ImageIndex = Config._ICON_RED;
                         }
                         else
                         {
-                            treeNode_Level0.ImageIndex = 5;
+                            treeNode_Level0.ImageIndex = Config._ICON_GREEN;
                         }
 
                         // IsConfigurationFromXML_Valid
                         OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                         OPCInterface.listTags[intTagIndex].treeNode.Text = "Configured <" + OPCInterface.listGateway[i].boolIsConfiguredFromXML + ">";
-                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                         treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                         intTagIndex++;
 
                         // Gateway
                         OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                         OPCInterface.listTags[intTagIndex].treeNode.Text = "ID <" + OPCInterface.listGateway[i].intID + ">";
-                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                         treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                         intTagIndex++;
 
                         // Description
                         OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                         OPCInterface.listTags[intTagIndex].treeNode.Text = "Description <" + OPCInterface.listGateway[i].strDescription + ">";
-                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                         treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                         intTagIndex++;
 
                         // IP
                         OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                         OPCInterface.listTags[intTagIndex].treeNode.Text = "IP <" + OPCInterface.listGateway[i].strIP + ">";
-                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                         treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                         intTagIndex++;
 
                         // User
                         OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                         OPCInterface.listTags[intTagIndex].treeNode.Text = "User <" + OPCInterface.listGateway[i].strUserName + ">";
-                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                         treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                         intTagIndex++;
 
@@ -143,14 +143,14 @@ namespace OPC_Milestone
                         // The label shows the enum both as its number and its name, for example
                         // "Connection <0 Disconnected>" if Disconnected is 0.
                         OPCInterface.listTags[intTagIndex].treeNode.Text = "Connection <" + Convert.ToInt16(OPCInterface.listGateway[i].intConnectionState) + " " + OPCInterface.listGateway[i].intConnectionState + ">";
-                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                         treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                         intTagIndex++;
 
                         // Last_Update
                         OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                         OPCInterface.listTags[intTagIndex].treeNode.Text = "LastUpdate <" + OPCInterface.listGateway[i].dateLastUpdate.ToString() + ">";
-                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                        OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                         treeNode_Level0.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                         intTagIndex++;
 
@@ -197,26 +197,26 @@ namespace OPC_Milestone
                                 treeNode_Level1.Text = "ENTITY" + (j + 1).ToString();
                             }
                             treeNode_Level0.Nodes.Add(treeNode_Level1);
-                            treeNode_Level1.ImageIndex = 11;
+                            treeNode_Level1.ImageIndex = Config._ICON_NO_DEVICE;
 
                             // Name
                             OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                             OPCInterface.listTags[intTagIndex].treeNode.Text = "Name <" + OPCInterface.listGateway[i].listEntity[j].strName + ">";
-                            OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                            OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                             treeNode_Level1.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                             intTagIndex++;
 
                             // Type
                             OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                             OPCInterface.listTags[intTagIndex].treeNode.Text = "Type <" + Convert.ToInt16(OPCInterface.listGateway[i].listEntity[j].intType) + " " + OPCInterface.listGateway[i].listEntity[j].intType + ">";
-                            OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                            OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                             treeNode_Level1.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                             intTagIndex++;
 
                             // Connection
                             OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                             OPCInterface.listTags[intTagIndex].treeNode.Text = "Connection <" + Convert.ToInt16(OPCInterface.listGateway[i].listEntity[j].intConnected) + " " + OPCInterface.listGateway[i].listEntity[j].intConnected + ">";                            
-                            OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                            OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                             treeNode_Level1.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                             intTagIndex++;
 
@@ -227,7 +227,7 @@ namespace OPC_Milestone
                                 // Motion_Started_Bool
                                 OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                                 OPCInterface.listTags[intTagIndex].treeNode.Text = "MotionState <" + Convert.ToInt16(OPCInterface.listGateway[i].listEntity[j].intMotionStarted) + " " + OPCInterface.listGateway[i].listEntity[j].intMotionStarted + ">";                                
-                                OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                                OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                                 treeNode_Level1.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                                 intTagIndex++;
                             }
@@ -243,7 +243,7 @@ namespace OPC_Milestone
                             // Value_Input_Set1 - Value_Output1
                             OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                             OPCInterface.listTags[intTagIndex].treeNode.Text = "State <" + Convert.ToInt16(OPCInterface.listGateway[i].listEntity[j].intState) + " " + OPCInterface.listGateway[i].listEntity[j].intState + ">";
-                            OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 1;
+                            OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_TAG;
                             treeNode_Level1.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                             intTagIndex++;
 
@@ -252,7 +252,7 @@ namespace OPC_Milestone
                             {
                                 OPCInterface.listTags[intTagIndex].treeNode = new TreeNode();
                                 OPCInterface.listTags[intTagIndex].treeNode.Text = "Command <" + Convert.ToInt16(OPCInterface.listGateway[i].listEntity[j].intCommand) + " " + OPCInterface.listGateway[i].listEntity[j].intCommand + ">";                                
-                                OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = 2;
+                                OPCInterface.listTags[intTagIndex].treeNode.ImageIndex = Config._ICON_WRITE;
                                 treeNode_Level1.Nodes.Add(OPCInterface.listTags[intTagIndex].treeNode);
                                 intTagIndex++;
                             }
@@ -365,14 +365,14 @@ namespace OPC_Milestone
                             intTagNameIndex = 0;
 
                             boolExpand = GUI_treeView.Nodes[(1 + i)].IsExpanded;
-                            // Same images as the build code: 4 while Disconnected (0), 5 otherwise.
-                            if (OPCInterface.listGateway[i].intConnectionState == 0)
+                            // Same images as the build code: red while Disconnected, green otherwise.
+                            if (OPCInterface.listGateway[i].intConnectionState == enumGatewayValueConnection.Disconnected)
                             {
-                                GUI_treeView.Nodes[(1 + i)].ImageIndex = 4;
+                                GUI_treeView.Nodes[(1 + i)].ImageIndex = Config._ICON_RED;
                             }
                             else
                             {
-                                GUI_treeView.Nodes[(1 + i)].ImageIndex = 5;
+                                GUI_treeView.Nodes[(1 + i)].ImageIndex = Config._ICON_GREEN;
                             }
                             if (boolExpand)
                             {
@@ -442,23 +442,23 @@ namespace OPC_Milestone
                                     // Type image
                                     if (OPCInterface.listGateway[i].listEntity[j].intType == enumEntityValueType.Camera)
                                     {
-                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = 6;
+                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = Config._ICON_CAMERA;
                                     }
                                     else if (OPCInterface.listGateway[i].listEntity[j].intType == enumEntityValueType.Microphone)
                                     {
-                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = 7;
+                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = Config._ICON_MICROPHONE;
                                     }
                                     else if (OPCInterface.listGateway[i].listEntity[j].intType == enumEntityValueType.Input)
                                     {
-                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = 8;
+                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = Config._ICON_INPUT;
                                     }
                                     else if (OPCInterface.listGateway[i].listEntity[j].intType == enumEntityValueType.Output)
                                     {
-                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = 9;
+                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = Config._ICON_OUTPUT;
                                     }
                                     else if (OPCInterface.listGateway[i].listEntity[j].intType == enumEntityValueType.Speaker)
                                     {
-                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = 10;
+                                        GUI_treeView.Nodes[(1 + i)].Nodes[intTagNameIndex].ImageIndex = Config._ICON_SPEAKER;
                                     }
 
                                     if (boolExpand)

@@ -415,7 +415,7 @@ namespace OPC_Milestone
                     // The file line uses the current time, not the time shown in the grid.
                     OPC_LOGOnFile(type, source, messaggio);
                     //LOG Max 100
-                    if (GUI_dataGridView_LOG.RowCount > 100) { GUI_dataGridView_LOG.Rows.RemoveAt(0); }
+                    if (GUI_dataGridView_LOG.RowCount > Config._NUM_MAX_ROWs_LOG) { GUI_dataGridView_LOG.Rows.RemoveAt(0); }
                     GUI_dataGridView_LOG.Rows.Add(
                         GUI_imageList_LOG.Images[(int)type],
                         tmpDate,
@@ -459,7 +459,7 @@ namespace OPC_Milestone
                     tmpTime = String.Format("{0:D2}:{1:D2}:{2:D2}", tmpNow.Hour, tmpNow.Minute, tmpNow.Second);
                     OPC_LOGOnFile(type, source, messaggio);
                     //LOG Max 100
-                    if (GUI_dataGridView_LOG.RowCount > 100) { GUI_dataGridView_LOG.Rows.RemoveAt(0); }
+                    if (GUI_dataGridView_LOG.RowCount > Config._NUM_MAX_ROWs_LOG) { GUI_dataGridView_LOG.Rows.RemoveAt(0); }
 
                     GUI_dataGridView_LOG.Rows.Add(
                         GUI_imageList_LOG.Images[(int)type],
@@ -517,13 +517,13 @@ namespace OPC_Milestone
                         // writes one line recording the old size. Logging then continues in the
                         // same file. Convert.ToInt32 throws for files over about 2 GB, and the
                         // catch below skips the reset in that case.
-                        if (Convert.ToInt32(file.Length) > 2048000)//Max size: 2048kB(byte)
+                        if (Convert.ToInt32(file.Length) > Config._MAX_BYTE_LOG_FILE)//Max size: 2048kB(byte)
                         {
                             // The writer closes the stream it wraps, so the file is released
                             // before AppendText reopens it.
                             System.IO.FileStream LOG_File_Stream = new System.IO.FileStream(this.LOGfileNAME, System.IO.FileMode.Create); //Create svuota
                             LOGfileStreamer = new System.IO.StreamWriter(LOG_File_Stream);
-                            LOGfileStreamer.WriteLine(String.Format("{0}{1}{2:D2}{3}{4}{5}{6}{7}", tmpDate, " ", tmpTime, " : Clear File Log. The file space occupied was ", file.Length, " byte Max space is ", 2048000, " byte."));
+                            LOGfileStreamer.WriteLine(String.Format("{0}{1}{2:D2}{3}{4}{5}{6}{7}", tmpDate, " ", tmpTime, " : Clear File Log. The file space occupied was ", file.Length, " byte Max space is ", Config._MAX_BYTE_LOG_FILE, " byte."));
                             LOGfileStreamer.Close();
                         }
                     }

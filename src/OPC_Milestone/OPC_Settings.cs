@@ -18,10 +18,10 @@ namespace OPC_Milestone
         /// </summary>
         public OPC_Settings()
         {
-            intReconnectionFrequency = Convert.ToInt16("10000");
-            intStatusUpdate_ms = Convert.ToInt16("5000");
-            intNumberGatewayMaxConfigured = Convert.ToInt16("1");
-            intNumberGatewayEntityMaxConfigured = Convert.ToInt16("30");
+            intReconnectionFrequency = Convert.ToInt32(Config._XML_DEFAULT_SETTINGS_NUMBER_RECONNECTION_ATTEMPTS);
+            intStatusUpdate_ms = Convert.ToInt32(Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE_MILLISECOND);
+            intNumberGatewayMaxConfigured = Convert.ToInt16(Config._XML_DEFAULT_OPC_PROTOCOL_MaxNumberGateway);
+            intNumberGatewayEntityMaxConfigured = Convert.ToInt16(Config._XML_DEFAULT_OPC_PROTOCOL_MaxNumberEntity);
         }
 
         /// <summary>

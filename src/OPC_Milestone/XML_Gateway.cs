@@ -16,11 +16,11 @@ namespace OPC_Milestone
         /// </summary>
         public XML_Gateway()
         {
-            this.strID = "1";
-            this.strDescription = "EXAMPLE";
-            this.strIP = "http://127.0.0.1/";
-            this.strUserName = "username";
-            this.strPassword = "password";
+            this.strID = Config._XML_DEFAULT_GATEWAY_ID;
+            this.strDescription = Config._XML_DEFAULT_GATEWAY_Description;
+            this.strIP = Config._XML_DEFAULT_GATEWAY_IP;
+            this.strUserName = Config._XML_DEFAULT_GATEWAY_User;
+            this.strPassword = Config._XML_DEFAULT_GATEWAY_Password;
         }
 
         /// <summary>

@@ -47,10 +47,10 @@ namespace OPC_Milestone
         /// </summary>
         public XML_Settings()
         {
-            this.strReconnectionFrequency           = "10000";
-            this.strStatusUpdate_ms                 = "5000";
-            this.strNumberGatewayMaxConfigured      = "1";
-            this.strNumberGatewayEntityMaxConfigured = "30";
+            this.strReconnectionFrequency           = Config._XML_DEFAULT_SETTINGS_NUMBER_RECONNECTION_ATTEMPTS;
+            this.strStatusUpdate_ms                 = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE_MILLISECOND;
+            this.strNumberGatewayMaxConfigured      = Config._XML_DEFAULT_OPC_PROTOCOL_MaxNumberGateway;
+            this.strNumberGatewayEntityMaxConfigured = Config._XML_DEFAULT_OPC_PROTOCOL_MaxNumberEntity;
             this.enumLoGDetail                      = enumLOGdetail.Low;
         }
 
@@ -102,9 +102,9 @@ namespace OPC_Milestone
         /// </summary>
         public OPC_TCPDetector()
         {
-            this.isEnable = Convert.ToBoolean("false");
-            this.intID    = Convert.ToInt16("0");
-            this.intPort  = Convert.ToInt16("11800");
+            this.isEnable = Convert.ToBoolean(Config._XML_DEFAULT_TCP_DETECTOR_ENABLE);
+            this.intID    = Convert.ToInt32(Config._XML_DEFAULT_TCP_DETECTOR_ID);
+            this.intPort  = Convert.ToInt32(Config._XML_DEFAULT_TCP_DETECTOR_PORT);
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace OPC_Milestone
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objTCPDetector.strEnable = "false".ToString();
+                                                            objTCPDetector.strEnable = Config._XML_DEFAULT_TCP_DETECTOR_ENABLE;
                                                         }
                                                     }
                                                     confRead++;
@@ -329,18 +329,18 @@ namespace OPC_Milestone
                                                 case "ID":
                                                     {
                                                         try {
-                                                            if (Convert.ToInt32(xmlReader.Value) >= 0 && Convert.ToInt32(xmlReader.Value) <= 9999999)
+                                                            if (Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_TCP_DETECTOR_ID && Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_TCP_DETECTOR_ID)
                                                             {
                                                                 objTCPDetector.strID = xmlReader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objTCPDetector.strID = (0).ToString();
+                                                                objTCPDetector.strID = Config._XML_DEFAULT_TCP_DETECTOR_ID;
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objTCPDetector.strID = (0).ToString(); 
+                                                            objTCPDetector.strID = Config._XML_DEFAULT_TCP_DETECTOR_ID; 
                                                         }
                                                     }
                                                     confRead++;
@@ -349,18 +349,18 @@ namespace OPC_Milestone
                                                     {
                                                         try
                                                         {
-                                                            if (Convert.ToInt32(xmlReader.Value) >= 1024 && Convert.ToInt32(xmlReader.Value) <= 49151)
+                                                            if (Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_TCP_DETECTOR_PORT && Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_TCP_DETECTOR_PORT)
                                                             {
                                                                 objTCPDetector.strPort = xmlReader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objTCPDetector.strPort = (11800).ToString();
+                                                                objTCPDetector.strPort = Config._XML_DEFAULT_TCP_DETECTOR_PORT;
                                                             }
                                                         }
                                                         catch(Exception)
                                                         {
-                                                            objTCPDetector.strPort = (11800).ToString();
+                                                            objTCPDetector.strPort = Config._XML_DEFAULT_TCP_DETECTOR_PORT;
                                                         }
                                                     }
                                                     confRead++;
@@ -407,18 +407,18 @@ namespace OPC_Milestone
                                                     {
                                                         try
                                                         {
-                                                            if (Convert.ToInt32(xmlReader.Value) >= 5000 && Convert.ToInt32(xmlReader.Value) <= 100000)
+                                                            if (Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS && Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS)
                                                             {
                                                                 objSettings.strReconnectionFrequency = xmlReader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objSettings.strReconnectionFrequency = (100000).ToString();
+                                                                objSettings.strReconnectionFrequency = Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS.ToString();
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objSettings.strReconnectionFrequency = (100000).ToString();
+                                                            objSettings.strReconnectionFrequency = Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS.ToString();
                                                         }
                                                     }
                                                     confRead++;
@@ -427,18 +427,18 @@ namespace OPC_Milestone
                                                     {
                                                         try
                                                         {
-                                                            if (Convert.ToInt32(xmlReader.Value) >= 500 && Convert.ToInt32(xmlReader.Value) <= 100000)
+                                                            if (Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE && Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE)
                                                             {
                                                                 objSettings.strStatusUpdate_ms = xmlReader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objSettings.strStatusUpdate_ms = (100000).ToString();
+                                                                objSettings.strStatusUpdate_ms = Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE.ToString();
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objSettings.strStatusUpdate_ms = (100000).ToString();
+                                                            objSettings.strStatusUpdate_ms = Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE.ToString();
                                                         }
                                                     }
                                                     confRead++;
@@ -447,18 +447,18 @@ namespace OPC_Milestone
                                                     {
                                                         try
                                                         {
-                                                            if (Convert.ToInt16(xmlReader.Value) >= 1 && Convert.ToInt16(xmlReader.Value) <= 50)
+                                                            if (Convert.ToInt16(xmlReader.Value) >= Config._NUM_MIN_GATEWAY_CONFIG && Convert.ToInt16(xmlReader.Value) <= Config._NUM_MAX_GATEWAY_CONFIG)
                                                             {
                                                                 objSettings.strNumberGatewayMaxConfigured = xmlReader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objSettings.strNumberGatewayMaxConfigured = (50).ToString();
+                                                                objSettings.strNumberGatewayMaxConfigured = Config._NUM_MAX_GATEWAY_CONFIG.ToString();
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objSettings.strNumberGatewayMaxConfigured = (50).ToString();  
+                                                            objSettings.strNumberGatewayMaxConfigured = Config._NUM_MAX_GATEWAY_CONFIG.ToString();  
                                                         }
                                                     }
                                                     confRead++;
@@ -467,18 +467,18 @@ namespace OPC_Milestone
                                                     {
                                                         try
                                                         {
-                                                            if (Convert.ToInt16(xmlReader.Value) >= 1 && Convert.ToInt16(xmlReader.Value) <= 2000)
+                                                            if (Convert.ToInt16(xmlReader.Value) >= Config._NUM_MIN_ENTITY_GATEWAY_CONFIG && Convert.ToInt16(xmlReader.Value) <= Config._NUM_MAX_ENTITY_GATEWAY_CONFIG)
                                                             {
                                                                 objSettings.strNumberGatewayEntityMaxConfigured = xmlReader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objSettings.strNumberGatewayEntityMaxConfigured = (2000).ToString();
+                                                                objSettings.strNumberGatewayEntityMaxConfigured = Config._NUM_MAX_ENTITY_GATEWAY_CONFIG.ToString();
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objSettings.strNumberGatewayEntityMaxConfigured = (2000).ToString();                                                    
+                                                            objSettings.strNumberGatewayEntityMaxConfigured = Config._NUM_MAX_ENTITY_GATEWAY_CONFIG.ToString();                                                    
                                                         }
                                                     }
                                                     confRead++;
@@ -520,7 +520,7 @@ namespace OPC_Milestone
                                 {  // GATEWAY               
                                     if (xmlReader.AttributeCount > 0)
                                     {
-                                        string _strID = "1"; string _strDescription = "EXAMPLE"; string _strIP = @"http://127.0.0.1/"; string _strUser = "username"; string _strPass = "password";
+                                        string _strID = Config._XML_DEFAULT_GATEWAY_ID; string _strDescription = Config._XML_DEFAULT_GATEWAY_Description; string _strIP = Config._XML_DEFAULT_GATEWAY_IP; string _strUser = Config._XML_DEFAULT_GATEWAY_User; string _strPass = Config._XML_DEFAULT_GATEWAY_Password;
                                         while (xmlReader.MoveToNextAttribute())
                                         {
                                             switch (xmlReader.Name)
@@ -585,7 +585,7 @@ namespace OPC_Milestone
                 this.loadXML();
                 return;
             }
-            if (confRead < 11)
+            if (confRead < Config._numberXMLElement)
             {
                 enableUpLoadXMLfile = true;
             }

@@ -14,9 +14,9 @@ namespace OPC_Milestone
         /// </summary>
         public XML_TCPDetector()
         {
-            this.strEnable = "false";
-            this.strID = "0";
-            this.strPort = "11800";
+            this.strEnable = Config._XML_DEFAULT_TCP_DETECTOR_ENABLE;
+            this.strID = Config._XML_DEFAULT_TCP_DETECTOR_ID;
+            this.strPort = Config._XML_DEFAULT_TCP_DETECTOR_PORT;
         }
 
 
