@@ -123,9 +123,9 @@ namespace OPC_Milestone
                     OPCInterface.HostIP = Dns.GetHostAddresses(Dns.GetHostName());
                     foreach (IPAddress ip in OPCInterface.HostIP)
                     {
-                        // The family names are compared as strings; the first IPv4 address found
-                        // is used, and HostIPaddress keeps its earlier value when none exists.
-                        if (Convert.ToString(ip.AddressFamily) == Convert.ToString(ProtocolFamily.InterNetwork))
+                        // The first IPv4 address found is used, and HostIPaddress keeps its earlier
+                        // value when none exists.
+                        if (ip.AddressFamily == AddressFamily.InterNetwork)
                         {
                             OPCInterface.HostIPaddress = ip.ToString();
                             break;
@@ -380,8 +380,8 @@ namespace OPC_Milestone
                             // The reconnection and status intervals come from the XML settings in
                             // milliseconds; zero or a negative value makes Timer.Interval throw,
                             // which ends in the failure branch.
-                            GUI_Timer_Connection.Interval = Convert.ToInt32(OPCInterface.objSettings.intReconnectionFrequency);
-                            GUI_Timer_Status.Interval = Convert.ToInt32(OPCInterface.objSettings.intStatusUpdate_ms);
+                            GUI_Timer_Connection.Interval = OPCInterface.objSettings.intReconnectionFrequency;
+                            GUI_Timer_Status.Interval = OPCInterface.objSettings.intStatusUpdate_ms;
                             // A tag rebuild disconnects every Milestone and OPC link first,
                             // because the tags are deleted while clients may use them.
                             if (isChangedStaticTagRequest == true)

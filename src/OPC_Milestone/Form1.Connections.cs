@@ -45,10 +45,10 @@ namespace OPC_Milestone
             try
             {
                 GUI_Timer_Connection.Stop();
-                if ((Convert.ToInt32(NewValue) >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS) && (Convert.ToInt32(NewValue) <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS))
+                if ((NewValue >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS) && (NewValue <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS))
                 {
-                    OPC_LOG(enumImageLOG.Activity, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + (Convert.ToInt32(NewValue)) + "s.");
-                    OPCInterface.objSettings.intReconnectionFrequency = Convert.ToInt32(NewValue);
+                    OPC_LOG(enumImageLOG.Activity, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + NewValue + "s.");
+                    OPCInterface.objSettings.intReconnectionFrequency = NewValue;
                     GUI_Timer_Connection.Interval = OPCInterface.objSettings.intReconnectionFrequency;
                 }
                 else
@@ -71,10 +71,10 @@ namespace OPC_Milestone
             try
             {
                 GUI_Timer_Status.Stop();
-                if ((Convert.ToInt32(NewValue) >= Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE) && (Convert.ToInt32(NewValue) <= Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE))
+                if ((NewValue >= Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE) && (NewValue <= Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE))
                 {
-                    OPC_LOG(enumImageLOG.Activity, "OPC Server",  "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + (Convert.ToInt32(NewValue)) + "s.");
-                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt32(NewValue);
+                    OPC_LOG(enumImageLOG.Activity, "OPC Server",  "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + NewValue + "s.");
+                    OPCInterface.objSettings.intStatusUpdate_ms = NewValue;
                     GUI_Timer_Status.Interval = OPCInterface.objSettings.intStatusUpdate_ms;
                 }
                 else
@@ -279,9 +279,7 @@ namespace OPC_Milestone
 
             if (InvokeRequired == true)
             {
-                ConnectionStateChangedDelegate outputmgs = new ConnectionStateChangedDelegate(Central_ConnectionStateChanged);
-                object[] args = new object[] { sender, e };
-                BeginInvoke(outputmgs, args);
+                BeginInvoke(new ConnectionStateChangedDelegate(Central_ConnectionStateChanged), sender, e);
                 return;
             }
 
@@ -289,7 +287,7 @@ namespace OPC_Milestone
             {
                 if (OPCInterface.listGateway[h].boolIsConfiguredFromXML == true || h == 0)
                 {
-                    if ((VideoOS.Platform.SDK.Proxy.Central.Central)sender == OPCInterface.listGateway[h].objCentral)
+                    if (sender == OPCInterface.listGateway[h].objCentral)
                     {
                         OPC_LOG(enumImageLOG.Event, "Milestone", "GATEWAY[" + (h + 1) + "]: " + OPCInterface.listGateway[h].strDescription + " " + (e.ConnectionState).ToString());
                         if (e.ConnectionState == VideoOS.Platform.SDK.Config.ConnectStates.Connected)
@@ -313,9 +311,7 @@ namespace OPC_Milestone
         {
             if (this.InvokeRequired == true)
             {
-                DeviceEventDelegate outputmgs = new DeviceEventDelegate(Central_DeviceEvent);
-                object[] args = new object[] { sender, e };
-                this.BeginInvoke(outputmgs, args);
+                this.BeginInvoke(new DeviceEventDelegate(Central_DeviceEvent), sender, e);
                 return;
             }
 
@@ -326,7 +322,7 @@ namespace OPC_Milestone
                 {
                     if (OPCInterface.listGateway[h].boolIsConfiguredFromXML == true || h == 0)
                     {
-                        if ((VideoOS.Platform.SDK.Proxy.Central.Central)sender == OPCInterface.listGateway[h].objCentral)
+                        if (sender == OPCInterface.listGateway[h].objCentral)
                         {
 
                             Guid guidTmp = new Guid(e.Device.guid);
@@ -375,9 +371,7 @@ namespace OPC_Milestone
         {
             if (this.InvokeRequired == true)
             {
-                SystemInfoUpdatedDelegate outputmgs = new SystemInfoUpdatedDelegate(Central_SystemInfoUpdated);
-                object[] args = new object[] { sender, e };
-                this.BeginInvoke(outputmgs, args);
+                this.BeginInvoke(new SystemInfoUpdatedDelegate(Central_SystemInfoUpdated), sender, e);
                 return;
             }
         }

@@ -221,13 +221,11 @@ namespace OPC_Milestone
                 //refresh OPC title form
                 if (OPC_isIconTrayState == false)
                 {
-                    DateTime myDate = DateTime.Now;
-                    GUI_toolStripStatus_Data_Hour.Text = myDate.ToString();
+                    GUI_toolStripStatus_Data_Hour.Text = DateTime.Now.ToString();
 
                     // The client count is read from the OPC library on every GUI tick while the
                     // window is shown.
-                    Int64 NumberOfClients = WtOPCsvr_Library.WtOPCsvr_DLL.NumbrClientConnections();
-                    GUI_toolStripStatus_NumberClientsConnected.Text = NumberOfClients.ToString();
+                    GUI_toolStripStatus_NumberClientsConnected.Text = WtOPCsvr_Library.WtOPCsvr_DLL.NumbrClientConnections().ToString();
                 }
 
                 //update server settings
@@ -236,8 +234,7 @@ namespace OPC_Milestone
                     if (OPC_isIconTrayState == false)
                     {
                         //refresh time server 
-                        DateTime myDateActually = DateTime.Now;
-                        TimeSpan _Time = myDateActually.Subtract(OPC_StartTime);
+                        TimeSpan _Time = DateTime.Now.Subtract(OPC_StartTime);
                         // The fields are not zero-padded; for example, 1 day 3 h 5 min 9 s shows
                         // as "1 Days (3:5:9)".
                         GUI_dataGridViewStatistics.Rows[2].Cells[1].Value = _Time.Days + " Days (" + _Time.Hours + ":" + _Time.Minutes + ":" + _Time.Seconds + ")";
@@ -479,15 +476,11 @@ namespace OPC_Milestone
                 // The same GUID and name are used to unregister, so both must stay in step.
                 if (WtOPCsvr_Library.WtOPCsvr_DLL.UpdateRegistry(GUID_BRADATO_OPC_MILESTONE.ToByteArray(), OPCInterface.objOPC_Property.strOPC_name, OPCInterface.objOPC_Property.strOPC_description, execPath))
                 {
-                    string msg = "Registration: ";
-                    msg += OPCInterface.objOPC_Property.strOPC_name;
-                    OPC_LOG(enumImageLOG.Info, "WTOPCSvr", msg);
+                    OPC_LOG(enumImageLOG.Info, "WTOPCSvr", "Registration: " + OPCInterface.objOPC_Property.strOPC_name);
                 }
                 else
                 {
-                    string msg = "Registration OPC.";
-                    msg += OPCInterface.objOPC_Property.strOPC_name;
-                    OPC_LOG(enumImageLOG.Error, "WTOPCSvr", msg);
+                    OPC_LOG(enumImageLOG.Error, "WTOPCSvr", "Registration OPC." + OPCInterface.objOPC_Property.strOPC_name);
                 }
 
             }
@@ -507,15 +500,11 @@ namespace OPC_Milestone
                 // Unregistering must use the GUID and name that were used to register.
                 if (WtOPCsvr_Library.WtOPCsvr_DLL.UnregisterServer(GUID_BRADATO_OPC_MILESTONE.ToByteArray(), OPCInterface.objOPC_Property.strOPC_name))
                 {
-                    string msg = "Delete registration: ";
-                    msg += OPCInterface.objOPC_Property.strOPC_name;
-                    OPC_LOG(enumImageLOG.Attention, "WTOPCSvr", msg);
+                    OPC_LOG(enumImageLOG.Attention, "WTOPCSvr", "Delete registration: " + OPCInterface.objOPC_Property.strOPC_name);
                 }
                 else
                 {
-                    string msg = "Un-Registration OPC.";
-                    msg += OPCInterface.objOPC_Property.strOPC_name;
-                    OPC_LOG(enumImageLOG.Error, "WTOPCSvr", msg);
+                    OPC_LOG(enumImageLOG.Error, "WTOPCSvr", "Un-Registration OPC." + OPCInterface.objOPC_Property.strOPC_name);
                 }
             }
             catch (Exception)
@@ -686,10 +675,9 @@ namespace OPC_Milestone
             //InitWTOPCsvr called to initialize the structures associated with the server session
             //and lets you configure some specific information about your server.
             //This function must be called ON order to effiecently use the WTOPCsvr... utility fucntions
-            Guid senderGuid = GUID_BRADATO_OPC_MILESTONE;
             // The session has to be initialized here, before write notification is enabled and
             // tags are created below.
-            WtOPCsvr_Library.WtOPCsvr_DLL.InitWTOPCsvr(senderGuid.ToByteArray(), 250);
+            WtOPCsvr_Library.WtOPCsvr_DLL.InitWTOPCsvr(GUID_BRADATO_OPC_MILESTONE.ToByteArray(), 250);
             #endregion InitSession_OPC_Milestone
 
             if (LOGdetail == enumLOGdetail.High)

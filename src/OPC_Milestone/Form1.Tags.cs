@@ -24,10 +24,10 @@ namespace OPC_Milestone
             String tagOPC_Name = "";
 
             // Number of 'gateway' & 'entity' to create.
-            Int32 numberTagConfigGateway_MAX = (Int32)OPCInterface.objSettings.intNumberGatewayMaxConfigured;
+            Int32 numberTagConfigGateway_MAX = OPCInterface.objSettings.intNumberGatewayMaxConfigured;
             // Both limits come from the settings object. They fix the tag layout for the whole
             // lifetime of the created handles.
-            Int32 numberTagConfigGatewayEntity_MAX_Per_Gateway = (Int32)OPCInterface.objSettings.intNumberGatewayEntityMaxConfigured;
+            Int32 numberTagConfigGatewayEntity_MAX_Per_Gateway = OPCInterface.objSettings.intNumberGatewayEntityMaxConfigured;
 
             if (_isCreation)
             {

@@ -22,8 +22,7 @@ namespace OPC_Milestone
             // marshalled through Invoke and run this same method there.
             if (GUI_treeView.InvokeRequired)
             {
-                DelegateOPC_TreeViewMaker TreeView = new DelegateOPC_TreeViewMaker(OPC_TreeView_Maker);
-                GUI_treeView.Invoke(TreeView);
+                GUI_treeView.Invoke(new DelegateOPC_TreeViewMaker(OPC_TreeView_Maker));
             }
             else
             {
@@ -282,8 +281,7 @@ namespace OPC_Milestone
         {
             if (GUI_treeView.InvokeRequired)
             {
-                DelegateOPC_TreeViewUpdate TreeView = new DelegateOPC_TreeViewUpdate(OPC_TreeView_Update);
-                GUI_treeView.Invoke(TreeView);
+                GUI_treeView.Invoke(new DelegateOPC_TreeViewUpdate(OPC_TreeView_Update));
             }
             else
             {

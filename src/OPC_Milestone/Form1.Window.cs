@@ -451,12 +451,10 @@ namespace OPC_Milestone
             {
                 try
                 {
-                    DateTime tmpNow;
-                    tmpNow = dateTime;
                     String tmpDate;
                     String tmpTime;
-                    tmpDate = String.Format("{0:D4}/{1:D2}/{2:D2}", tmpNow.Year, tmpNow.Month, tmpNow.Day);
-                    tmpTime = String.Format("{0:D2}:{1:D2}:{2:D2}", tmpNow.Hour, tmpNow.Minute, tmpNow.Second);
+                    tmpDate = String.Format("{0:D4}/{1:D2}/{2:D2}", dateTime.Year, dateTime.Month, dateTime.Day);
+                    tmpTime = String.Format("{0:D2}:{1:D2}:{2:D2}", dateTime.Hour, dateTime.Minute, dateTime.Second);
                     OPC_LOGOnFile(type, source, messaggio);
                     //LOG Max 100
                     if (GUI_dataGridView_LOG.RowCount > Config._NUM_MAX_ROWs_LOG) { GUI_dataGridView_LOG.Rows.RemoveAt(0); }

@@ -152,9 +152,7 @@ namespace OPC_Milestone
                 urlHelper = "http://" + strIP;
 
             // Throws UriFormatException when the text cannot form an absolute URI.
-            Uri uri = new Uri(urlHelper);
-
-            return uri;
+            return new Uri(urlHelper);
         }
 
 

@@ -7,10 +7,10 @@ namespace OPC_Milestone
     /// </summary>
     class OPC_Settings
     {
-        public int intReconnectionFrequency = new Int32();
-        public int intStatusUpdate_ms = new Int32();
-        public short intNumberGatewayMaxConfigured = new Int16();
-        public short intNumberGatewayEntityMaxConfigured = new Int16();
+        public int intReconnectionFrequency;
+        public int intStatusUpdate_ms;
+        public short intNumberGatewayMaxConfigured;
+        public short intNumberGatewayEntityMaxConfigured;
 
         /// <summary>
         /// Defaults: 10000 reconnection frequency, 5000 ms status update, 1 gateway and 30 entities
