@@ -86,9 +86,7 @@ namespace OPC_Milestone
         private System.Windows.Forms.ComboBox GUI_comboBox_Detail_LOG;
         #endregion
 
-        // <--[7.0]
         private int cameraCounterTotalForAllGateway = 0;
-        // [Gateway] -->
 
         #region Variabli OPC
         bool OPC_isStoppedUpdate;
@@ -96,16 +94,14 @@ namespace OPC_Milestone
 
         bool ResultBackgroundUpdate = false; // outcome of the last update the detector asked for; true when it succeeded
 
-        int OPC_TagCount = 0; // numero totale TAG OPC nel MilestoneOPC.xml
+        int OPC_TagCount = 0; // number of tags that the configured maximums call for
         int OPC_TagHandleCount = 0; // numero di TAG creati che si possono usare
-        int OPC_numberTag = 0; // altro conteggio tag, da ricordare che sono duplicati per leggere e scrivere
-        int OPC_numberTagUsed = 0; // numero tag in uso (metà di quelli loadata)
+        int OPC_numberTag = 0; // number of tags created
+        int OPC_numberTagUsed = 0; // number of tags that the last update visited
         /// <summary>
-        /// Tag i owns two slots, so the array needs twice as many entries as there are tags. For
-        /// example, tag 3 uses TagHandle[6] for the local handle and TagHandle[7] for the remote
-        /// one.
+        /// One handle a tag, at the tag's index in listTags, as the OPC server's CreateTag returned it.
         /// </summary>
-        uint[] TagHandle; // [index*2 = TAG_Local] ---> [index*2+1 = TAG_Remote] // handle ottenuto dall'OPC server 
+        uint[] TagHandle;
 
         private string LOGfileNAME = null;
         private StreamWriter LOGfileStreamer = null;
@@ -129,7 +125,7 @@ namespace OPC_Milestone
         private bool BRADATO_Host_isConnected = false;
         #endregion
 
-        private Thread connectionThread; // <--[2013-06-09] this thread to connect OPC client (OPC read from its global for the first time)
+        private Thread connectionThread; // runs the connection pass to the Milestone gateways
 
         /// <summary>
         /// Kept in a field so the delegate stays reachable for as long as the form does.
