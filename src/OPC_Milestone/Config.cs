@@ -106,9 +106,9 @@ namespace OPC_Milestone
 
         public const int _NUM_MIN_TCP_DETECTOR_PORT = 1024;
 
-        public const int _NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS = 100000;
+        public const int _NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS = 100000;
 
-        public const int _NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS = 5000;
+        public const int _NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS = 5000;
 
         public const int _NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE = 100000;
 
@@ -429,7 +429,7 @@ namespace OPC_Milestone
 
         public const string _TAG_XML_SETTINGS = "SETTINGS";
 
-        public const string _TAG_XML_SETTINGS_NUM_RECONNECTION_ATTEMTPS = "ReconnectionFrequency_ms";
+        public const string _TAG_XML_SETTINGS_NUM_RECONNECTION_ATTEMPTS = "ReconnectionFrequency_ms";
 
         public const string _TAG_XML_SETTINGS_SYSTEM_STATUS_UPDATE = "System_status_update_ms";
         
@@ -481,7 +481,7 @@ namespace OPC_Milestone
         
         public const string _TAG_SETTINGS = "SETTINGS";
 
-        public const string _TAG_SETTINGS_NUM_RECONNECTION_ATTEMTPS = "ReconnectionFrequency_ms";
+        public const string _TAG_SETTINGS_NUM_RECONNECTION_ATTEMPTS = "ReconnectionFrequency_ms";
 
         public const string _TAG_SETTINGS_SYSTEM_STATUS_UPDATE = "System_status_update_ms";
 

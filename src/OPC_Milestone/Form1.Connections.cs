@@ -45,7 +45,7 @@ namespace OPC_Milestone
             try
             {
                 GUI_Timer_Connection.Stop();
-                if ((NewValue >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS) && (NewValue <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS))
+                if ((NewValue >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS) && (NewValue <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS))
                 {
                     OPC_LOG(enumImageLOG.Activity, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + NewValue + "s.");
                     OPCInterface.objSettings.intReconnectionFrequency = NewValue;
@@ -53,12 +53,12 @@ namespace OPC_Milestone
                 }
                 else
                 {
-                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS + " to " + Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS + "].");
+                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS + " to " + Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS + "].");
                 }
             }
             catch (Exception)
             {
-                OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS + " to " + Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS + "].");
+                OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS + " to " + Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS + "].");
             }
             GUI_Timer_Connection.Start();
 

@@ -87,7 +87,7 @@ namespace OPC_Milestone
 
                     m_FormChangeValue.GUI_dataGridView_Property.Rows.Clear();
                     // The row columns are name, minimum, maximum, old value and new value.
-                    m_FormChangeValue.GUI_dataGridView_Property.Rows.Add("ReconnectionFrequency_ms", Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS, Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS, m_FormChangeValue.m_Old_ReconnectionAttempts, m_FormChangeValue.m_New_ReconnectionAttempts);
+                    m_FormChangeValue.GUI_dataGridView_Property.Rows.Add("ReconnectionFrequency_ms", Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS, Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS, m_FormChangeValue.m_Old_ReconnectionAttempts, m_FormChangeValue.m_New_ReconnectionAttempts);
                     m_FormChangeValue.GUI_dataGridView_Property.Rows.Add("System_status_update_ms", Config._NUM_MIN_GATEWAY_SYSTEM_STATUS_UPDATE, Config._NUM_MAX_GATEWAY_SYSTEM_STATUS_UPDATE, m_FormChangeValue.m_Old_SystemUpdate, m_FormChangeValue.m_New_SystemUpdate);
 
                     if (m_FormChangeValue.ShowDialog() == DialogResult.OK)

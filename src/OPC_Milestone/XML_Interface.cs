@@ -407,18 +407,18 @@ namespace OPC_Milestone
                                                     {
                                                         try
                                                         {
-                                                            if (Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMTPS && Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS)
+                                                            if (Convert.ToInt32(xmlReader.Value) >= Config._NUM_MIN_GATEWAY_NUM_RECONNECTION_ATTEMPTS && Convert.ToInt32(xmlReader.Value) <= Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS)
                                                             {
                                                                 objSettings.strReconnectionFrequency = xmlReader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objSettings.strReconnectionFrequency = Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS.ToString();
+                                                                objSettings.strReconnectionFrequency = Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS.ToString();
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objSettings.strReconnectionFrequency = Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMTPS.ToString();
+                                                            objSettings.strReconnectionFrequency = Config._NUM_MAX_GATEWAY_NUM_RECONNECTION_ATTEMPTS.ToString();
                                                         }
                                                     }
                                                     confRead++;
