@@ -528,10 +528,10 @@ namespace OPC_Milestone
                 }
 
                 // Number of GATEWAY Entity to create process.
-                int indexNumberGatewayEntity = OPCInterface.objSettings.intNumberGatewayEntityMaxConfigured;
+                int numberGatewayEntity = OPCInterface.objSettings.intNumberGatewayEntityMaxConfigured;
 
                 // GATEWAY ENTITY
-                for (Int32 indexGatewayEntity = 0; indexGatewayEntity < indexNumberGatewayEntity; indexGatewayEntity++)
+                for (Int32 indexGatewayEntity = 0; indexGatewayEntity < numberGatewayEntity; indexGatewayEntity++)
                 {
                     // The entity prefix is filled only on creation. On update it stays empty.
                     string tagDevicePrefix = "";

@@ -85,7 +85,7 @@ namespace OPC_Milestone
                     //------------------------------------------------------------------------
                     // GATEWAY
 
-                    for (int id = OPCInterface.listGateway.Count, i = 0; i < id; i++)
+                    for (int numberGateway = OPCInterface.listGateway.Count, i = 0; i < numberGateway; i++)
                     {
                         // Creating tree node Level 0
                         treeNode_Level0 = new TreeNode();
@@ -355,7 +355,7 @@ namespace OPC_Milestone
                     //------------------------------------------------------------------------
                     // GATEWAY
 
-                    for (int id = OPCInterface.listGateway.Count, i = 0; i < id; i++)
+                    for (int numberGateway = OPCInterface.listGateway.Count, i = 0; i < numberGateway; i++)
                     {
                         // Only if properly configurated
                         if (OPCInterface.listGateway[i].boolIsConfiguredFromXML || i == 0)
