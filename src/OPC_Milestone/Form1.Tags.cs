@@ -31,19 +31,15 @@ namespace OPC_Milestone
 
             if (_isCreation)
             {
-                int i_num_tag_settings = Config._NUM_TAGs_SETTINGS;                   // 5 SETTINGs TAG.
-                int i_num_tag_gateway = Config._NUM_TAGs_GATEWAY;                    // 7 TAG per GATEWAY.
-                int i_num_tag_entity = Config._NUM_TAGs_ENTITY;                     // 6 TAG per ENTITY.
-
                 // Tag handles are positional: every tag is addressed only by its slot in TagHandle
                 // and listTags, so this count must match the blocks below exactly. With 2 gateways
                 // and 3 entities per gateway it gives 5 + 2 * (7 + 3 * 6) = 55 tags. Adding or
                 // removing a tag block without changing the matching per-group constant shifts
                 // every later slot.
-                OPC_TagCount = i_num_tag_settings +
+                OPC_TagCount = Config._NUM_TAGs_SETTINGS +
                                (numberTagConfigGateway_MAX *
-                                (i_num_tag_gateway + numberTagConfigGatewayEntity_MAX_Per_Gateway *
-                                i_num_tag_entity)
+                                (Config._NUM_TAGs_GATEWAY + numberTagConfigGatewayEntity_MAX_Per_Gateway *
+                                Config._NUM_TAGs_ENTITY)
                                );                             // Calculate number of TAG to be created!
 
                 // Add to tags list all needed tags.
