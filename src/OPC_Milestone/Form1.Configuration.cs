@@ -70,9 +70,11 @@ namespace OPC_Milestone
                             {
                                 if (System.Windows.Forms.MessageBox.Show("ATTENTION! The new configuration includes the change of parameters needed to create the static number of opc tags. If you load the new configuration, the system will stop the server and recreate the tags, then re-enable the functionality. Are you sure you want to change the configuration?", "Question", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
                                 {
-                                    // Declining leaves the running configuration as it was and
-                                    // still reports success, although the XML has already been
-                                    // loaded into XMLInterface.
+                                    // Declining keeps the running configuration and still reports
+                                    // success: the two static limits, already loaded from the new
+                                    // file, are set back to the running ones, as the export does.
+                                    XMLInterface.objSettings.strNumberGatewayEntityMaxConfigured = OPCInterface.objSettings.intNumberGatewayEntityMaxConfigured.ToString();
+                                    XMLInterface.objSettings.strNumberGatewayMaxConfigured = OPCInterface.objSettings.intNumberGatewayMaxConfigured.ToString();
                                     GUI_Timer_GUI.Start();
                                     GUI_Timer_Connection.Start();
                                     GUI_Timer_Status.Start();

@@ -20,12 +20,14 @@ namespace OPC_Milestone.Tests
                     string other = Path.Combine(h.Dir, "Other.xml");
                     // a second gateway: a status tick while the question is open, or after a No, reads it against the old tags
                     string two = GatewayTests.Configure(GatewayTests.Plant + "<GATEWAY ID=\"2\" Description=\"EXAMPLE\" />", 2);
-                    File.WriteAllText(other, two);
+                    // declined with an entity maximum above the running 30: the tick's camera count must not read it
+                    File.WriteAllText(other, two.Replace("Maximum_number_Entity_to_Gateway=\"4\"", "Maximum_number_Entity_to_Gateway=\"31\""));
                     h.Get<OpenFileDialog>("GUI_openFileDialog1").FileName = "Other.xml";
                     Harness.Modal(() => h.Raise("GUI_updateConfigurationToolStripMenuItem_Click"),
                         Harness.Choose(other), Harness.Reply(DialogResult.No));
                     Assert.Equal(tags, h.OPC.listTags.Count); // declined: the timers run on
                     Assert.True(h.Get<Timer>("GUI_Timer_Status").Enabled && h.Get<Timer>("GUI_Timer_Connection").Enabled);
+                    Assert.Equal("30", h.XML.objSettings.strNumberGatewayEntityMaxConfigured);
                     h.Raise("GUI_Timer_Status_Tick");
 
                     // and a fifth entity slot
